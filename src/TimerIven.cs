@@ -1,0 +1,45 @@
+using UnityEngine;
+using System.Collections;
+//this class make turn on and off teim fighter's text on the countdown
+public class TimerIven : MonoBehaviour {
+
+	/// <summary>
+	/// Blinks the countdown text on and off in a loop.
+	/// </summary>
+	private float rate;
+	private float i;
+	private bool switchOn = true;
+	
+	//active only at the beginning of the platform scene
+	void Awake()
+	{
+		StartCoroutine("StartTheAnime");
+	}
+
+	//make teim figher's text disappeared and appear every time it's called 
+	IEnumerator StartTheAnime()
+	{
+		//depending on a switch we enable and disable the text
+		if(switchOn)
+		{
+			switchOn = false;
+			GetComponent<UnityEngine.UI.Text>().enabled = false;
+		}
+		else
+		{
+			switchOn = true;
+			GetComponent<UnityEngine.UI.Text>().enabled = true;
+		}
+		// At rate 4/3 each state lasts about 0.75 s, so one full on-off blink takes about 1.5 s.
+		rate = 4/3f; 
+		while( i < 1)
+		{ 
+			i += Time.deltaTime * rate;
+			yield return null;		
+		}
+		i = 0;
+		// The coroutine calls itself to loop and is started in Awake only, so it stops once the
+		// object is disabled.
+		StartCoroutine("StartTheAnime");
+	}
+}
