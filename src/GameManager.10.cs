@@ -19,7 +19,8 @@ public partial class GameManager : MonoBehaviour
 		// Prices come from the billing inventory, so this flag has to be set only after that
 		// inventory holds these products' details.
 		if (canPutRealPrices) {
-			switch (productNumber) {
+			// Vehicle N sells as "charN", and the vehicle cases below start at case 1 for vehicle 2.
+			switch (productNumber > 1 ? productNumber - 1 : productNumber) {
 			case (-1):
 				TextPriceOfCoins.GetComponent<Text> ().text = "" + SA_Singleton<AndroidInAppPurchaseManager>.instance.inventory.GetProductDetails ("coin6000").price;
 				

@@ -284,7 +284,7 @@ public partial class GameManager : MonoBehaviour {
 
 		// When a rewarded video is available, item 1 sits at x = -75 next to item 2 at +75.
 		// Otherwise it is centred at x = 0.
-		if(AdColony.IsVideoAvailable("ADCOLONY_ZONE_ID")){
+		if(AdColony.IsVideoAvailable(VideoToCoinReal.zoneId)){
 
 			StartCoroutine(MoveObject(MenuItem1.GetComponent<RectTransform>(), new Vector2(-400f, 120f), new Vector2(-75f, 120f), 0.2f));
 
@@ -327,7 +327,7 @@ public partial class GameManager : MonoBehaviour {
 
 	public void SetLoseMenuItem2(){
 
-		if(AdColony.IsVideoAvailable("ADCOLONY_ZONE_ID")){
+		if(AdColony.IsVideoAvailable(VideoToCoinReal.zoneId)){
 
 
 
@@ -433,7 +433,7 @@ public partial class GameManager : MonoBehaviour {
 	public void SetLoseMenuItem1Out(){
 
 		// Starts from the same x that SetLoseMenuItem1 chose, using the same ad check.
-		if(AdColony.IsVideoAvailable("ADCOLONY_ZONE_ID")){
+		if(AdColony.IsVideoAvailable(VideoToCoinReal.zoneId)){
 			
 			StartCoroutine(MoveObject(MenuItem1.GetComponent<RectTransform>(), new Vector2(-75f, 120f), new Vector2(-400f, 120f), 0.2f));
 			
@@ -923,6 +923,7 @@ public partial class GameManager : MonoBehaviour {
 		// Each animal hit is worth 20 coins.
 		coinCount = coinCount + 20;
 		DisplayCoinShow.GetComponent<Text>().text = string.Empty + coinCount;
+		PlayerPrefs.SetInt("coins", coinCount);
 	}
 
 

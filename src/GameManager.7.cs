@@ -296,6 +296,7 @@ public partial class GameManager : MonoBehaviour
 	}
 	public void SetBuyWithMoney()
 	{
+		TryToBuyCharNumber();
     }
 	public void SetNextWithCharacter()
 	{

@@ -213,7 +213,7 @@ public partial class GameManager : MonoBehaviour {
 				DisplayCoinShow.GetComponent<Text> ().text = "" + coinCount;
 				ReturnCharFromNumber (characterToUnlock).renderer.material.color = new Color (1f, 1f, 1f);
 
-				if (characterNumber == 17) {
+				if (characterToUnlock == 17) {
 						handPumpGUI.renderer.material.color = new Color (94f / 255f, 94f / 255f, 94f / 255f);
 				}
 		}

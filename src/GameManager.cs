@@ -7,7 +7,7 @@ using System;
 public partial class GameManager : MonoBehaviour {
 
 	// Leaderboard id
-	private const string LEADERBOARD_ID = "LEADERBOARD_ID_PLACEHOLDER"; 
+	public const string LEADERBOARD_ID = "LEADERBOARD_ID_PLACEHOLDER"; 
 	
 	/// <summary>
 	/// This is read and written only through CanShowSharePanel and SetCanShowSharePanel.

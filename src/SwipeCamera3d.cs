@@ -59,7 +59,7 @@ public class SwipeCamera3d : MonoBehaviour
 			//calculate the swipe angle
 			float angle =  gesture.GetSwipeOrDragAngle();
 			//check the swipe angle to figure out the direction of the swipe and act accordingly
-			if((angle < (-110) && angle >(-180)) || (angle > 110 && angle < 180))
+			if((angle < (-110) && angle >=(-180)) || (angle > 110 && angle <= 180))
 			{
 				//check if the camera can move
 				if(canMove == true)
@@ -76,8 +76,8 @@ public class SwipeCamera3d : MonoBehaviour
 			}
 			
 			// Angles between 80 and 110 in either sign match neither branch, so mostly vertical
-			// swipes do nothing; 0 itself is excluded too.
-			if((angle < (0) && angle >(-80)) || (angle > 0 && angle < 80))
+			// swipes do nothing.
+			if((angle <= (0) && angle >(-80)) || (angle > 0 && angle < 80))
 			{
 				if(canMove == true)
 				{

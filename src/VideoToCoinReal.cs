@@ -9,7 +9,7 @@ public class VideoToCoinReal : V4VC
 	//String declarations. You have to get this data from your Account Settings found at http://adc.adcolony.com
 	private string appVersion = "1.0";
 	private string appId = "YOUR_ADCOLONY_APP_ID";
-	private string zoneId = "YOUR_ADCOLONY_ZONE_ID";
+	public const string zoneId = "YOUR_ADCOLONY_ZONE_ID";
 	
 	
 	public override void Start ()
