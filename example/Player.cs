@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -73,15 +74,41 @@ public static class Player
 			{
 				if (text.enabled && text.text != "") texts.Add(go.name + " \"" + text.text.Replace("\n", " ") + "\"" + Tint(text.color));
 			}
-			else if (image == null || image.enabled) shown.Add(go.name + (image != null && image.sprite != null ? "[" + image.sprite.name + "]" : ""));
+			else if (image == null || image.enabled)
+				shown.Add(go.name + (image != null && image.sprite != null ? "[" + image.sprite.name + "]" : "") + Turned(go.transform.eulerAngles.z));
 		}
 		GameObject vehicle = Manager.currentCharacter;
 		Transform camera = Camera.main.transform;
 		string world = vehicle.name + " at " + vehicle.transform.position + ", speed " + vehicle.GetComponent<PlayerController>().playerSpeed.ToString("0.0")
 			+ "; camera at " + camera.position + "; quality " + QualitySettings.GetQualityLevel() + ", volume " + AudioListener.volume;
 		if (Manager.Camera3dGUI.activeInHierarchy) world += "; shop camera at x " + Manager.Camera3dGUI.transform.position.x.ToString("0.0");
-		return "  texts: " + string.Join(" | ", texts) + "\n  shown: " + string.Join(", ", shown) + "\n  world: " + world;
+		return "  texts: " + string.Join(" | ", texts) + "\n  shown: " + string.Join(", ", shown) + "\n  world: " + world + "\n  scenery: " + Scenery();
 	}
+
+	// What moves in the 3D view besides the vehicle.
+	static string Scenery()
+	{
+		float z = Manager.currentCharacter.transform.position.z;
+		List<string> parts = new List<string> {
+			"jumper at height " + Scene.objects["Jumper"].transform.position.y.ToString("0.0"),
+			"clouds at z " + string.Join(", ", Enumerable.Range(1, 4).Select(n => Scene.objects["cloud" + n].transform.position.z.ToString("0"))),
+		};
+		IEnumerable<string> trains = UnityEngine.Object.FindObjectsOfType<MoveMainTrain>().Select(train => train.transform.position)
+			.Where(p => p.z > z - 5f && p.z < z + 60f).Select(p => p.ToString());
+		if (trains.Any()) parts.Add("trains at " + string.Join(", ", trains));
+		IEnumerable<string> cars = UnityEngine.Object.FindObjectsOfType<RoadControl>().Where(road => Math.Abs(road.transform.position.z - z) < 60f)
+			.SelectMany(road => road.transform.Cast<Transform>()).Select(car => car.position.ToString());
+		if (cars.Any()) parts.Add("road cars at " + string.Join(", ", cars));
+		foreach (Char5Smoke smoke in UnityEngine.Object.FindObjectsOfType<Char5Smoke>()) parts.Add("smoke " + smoke.GetComponent<ParticleSystem>().startColor);
+		if (Manager.bulletTank.activeInHierarchy) parts.Add("tank bullet at " + Manager.bulletTank.transform.position);
+		foreach (TieFighter tie in UnityEngine.Object.FindObjectsOfType<TieFighter>())
+			parts.Add("lasers at z " + string.Join(", ", new[] { tie.laser1, tie.laser2, tie.laser3, tie.laser4, tie.laser5, tie.laser6 }.Select(l => l.transform.position.z.ToString("0.0"))));
+		if (Manager.Camera3dGUI.activeInHierarchy)
+			parts.Add("shop models" + Turned(Manager.Char1Display.transform.eulerAngles.y));
+		return string.Join("; ", parts);
+	}
+
+	static string Turned(float degrees) { return degrees == 0f ? "" : " turned " + degrees.ToString("0") + " degrees"; }
 
 	static string Tint(Color c)
 	{

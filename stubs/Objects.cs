@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -32,6 +33,15 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			return Engine.Clone((GameObject)original, position, rotation);
+		}
+
+		// The components of type T on the scene's active objects.
+		public static T[] FindObjectsOfType<T>() where T : Component
+		{
+			List<T> found = new List<T>();
+			foreach (GameObject go in Engine.objects)
+				if (go.inScene && go.activeInHierarchy) found.AddRange(go.components.OfType<T>());
+			return found.ToArray();
 		}
 
 		public static void Destroy(Object obj)
