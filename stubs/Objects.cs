@@ -208,7 +208,6 @@ namespace UnityEngine
 		internal int resumeFrame;
 		internal float resumeTime = -1f;
 		internal bool atEndOfFrame;
-		internal Coroutine awaited;
 	}
 
 	public class MonoBehaviour : Behaviour
