@@ -93,12 +93,12 @@ public static class Player
 			"jumper at height " + Scene.objects["Jumper"].transform.position.y.ToString("0.0"),
 			"clouds at z " + string.Join(", ", Enumerable.Range(1, 4).Select(n => Scene.objects["cloud" + n].transform.position.z.ToString("0"))),
 		};
-		IEnumerable<string> trains = UnityEngine.Object.FindObjectsOfType<MoveMainTrain>().Select(train => train.transform.position)
-			.Where(p => p.z > z - 5f && p.z < z + 60f).Select(p => p.ToString());
-		if (trains.Any()) parts.Add("trains at " + string.Join(", ", trains));
-		IEnumerable<string> cars = UnityEngine.Object.FindObjectsOfType<RoadControl>().Where(road => Math.Abs(road.transform.position.z - z) < 60f)
-			.SelectMany(road => road.transform.Cast<Transform>()).Select(car => car.position.ToString());
-		if (cars.Any()) parts.Add("road cars at " + string.Join(", ", cars));
+		string[] trains = UnityEngine.Object.FindObjectsOfType<MoveMainTrain>().Select(train => train.transform.position)
+			.Where(p => p.z > z - 5f && p.z < z + 60f).Select(p => p.ToString()).ToArray();
+		if (trains.Length > 0) parts.Add("trains at " + string.Join(", ", trains));
+		string[] cars = UnityEngine.Object.FindObjectsOfType<RoadControl>().Where(road => Math.Abs(road.transform.position.z - z) < 60f)
+			.SelectMany(road => road.transform.Cast<Transform>()).Select(car => car.position.ToString()).ToArray();
+		if (cars.Length > 0) parts.Add("road cars at " + string.Join(", ", cars));
 		foreach (Char5Smoke smoke in UnityEngine.Object.FindObjectsOfType<Char5Smoke>()) parts.Add("smoke " + smoke.GetComponent<ParticleSystem>().startColor);
 		if (Manager.bulletTank.activeInHierarchy) parts.Add("tank bullet at " + Manager.bulletTank.transform.position);
 		foreach (TieFighter tie in UnityEngine.Object.FindObjectsOfType<TieFighter>())
