@@ -568,22 +568,17 @@ public partial class GameManager : MonoBehaviour
 						counter3 ++;
 					}
 				}
-				// Rate is set again on every row, so any change made to it from outside is
-				// overwritten before the wait.
-				this.rate = 10.0f;
-				// this.i is the class field, not the loop counter i. It rises by deltaTime times
-				// rate, so each grid row holds for about 1/rate seconds. With rate 10 at 60 fps
-				// each frame adds about 0.167, so a row takes about six frames and rows 50 to 199
-				// take roughly 15 seconds in all.
-				while ( this.i < 1.0 )
+				// The row's wait counts in locals, not in the fields i and rate that GameManager's
+				// other waits count in, so laying the map neither shortens nor stretches those.
+				float rate = 10.0f, waited = 0.0f;
+				// waited rises by deltaTime times rate, so each grid row holds for about 1/rate
+				// seconds. With rate 10 at 60 fps each frame adds about 0.167, so a row takes
+				// about six frames and rows 50 to 199 take roughly 15 seconds in all.
+				while ( waited < 1.0 )
 				{
-					this.i += ( Time.deltaTime * this.rate );
+					waited += ( Time.deltaTime * rate );
 					yield return null;
 				}
-				// Resetting here makes the next row wait the full interval. Without it the while
-				// condition would already be false, and every later row would be built in the same
-				// frame.
-				this.i = 0.0f;
 			}
 	}
 	#endregion

@@ -501,22 +501,18 @@ public partial class GameManager : MonoBehaviour
                 }
             }
 
-            // Set on every row, so a change to rate elsewhere does not carry into this layout.
-            rate = 10;
-            // this.i is a field, not the loop index, and it paces the layout: each row waits until
+            // Locals, not the fields i and rate that GameManager's other waits count in.
+            float rate = 10, waited = 0f;
+            // waited paces the layout: each row waits until
             // Time.deltaTime * rate adds up to 1. With rate 10 that is about 0.1 s per row. For
             // example, at 60 fps deltaTime is about 0.0167, so each frame adds about 0.167 and a
             // row takes about 6 frames, and the 200 rows take roughly 20 seconds. The row is
             // placed before the wait, so the first row appears at once.
-            while (this.i < 1.0d)
+            while (waited < 1.0d)
             {
-                this.i += Time.deltaTime * rate;
+                waited += Time.deltaTime * rate;
                 yield return null;
             }
-
-            // Reset so the next row waits its full share again. If this is left out, the while
-            // condition stays false and every later row is placed in the same frame.
-            this.i = 0.0f;
 
         }
     }

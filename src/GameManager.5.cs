@@ -539,21 +539,17 @@ public partial class GameManager : MonoBehaviour {
 				}
 			}
 			
-			rate = 10;
-			// this.i is a field of the class, not the loop variable i above. With rate 10, each
-			// row waits about 0.1 s of frame time, roughly 6 frames at 60 fps, so 200 rows take
-			// about 20 s. Any other code that changes this.i or rate while this runs shortens or
-			// stretches that wait.
-			while(this.i < 1.0f) // repeat until it reaches 1 (this is more precise than == 1.0f, given floating point errors)
+			float rate = 10, waited = 0f;
+			// Locals, not the fields i and rate that GameManager's other waits count in. With
+			// rate 10, each row waits about 0.1 s of frame time, roughly 6 frames at 60 fps, so
+			// 200 rows take about 20 s.
+			while(waited < 1.0f) // repeat until it reaches 1 (this is more precise than == 1.0f, given floating point errors)
 			{
 				
-				this.i += Time.deltaTime * rate;
+				waited += Time.deltaTime * rate;
 				yield return null;
 				// yield return for a frame before executing the loop again
 			}
-			
-			// this saves hassle in order to reset i for future usages
-			this.i = 0f;
 			
 		}//end for
 	}

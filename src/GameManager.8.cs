@@ -178,6 +178,7 @@ public partial class GameManager : MonoBehaviour {
 
 				// After a gift the free spin is used up and stored as 0, and the countdown image
 				// and timer take over from the free image.
+				pressTheGift = false;
 				FreeSpinChange (false);
 				PlayerPrefs.SetInt ("hasFreeSpin", 0);
 				GiftFreeImage.GetComponent<Image> ().enabled = false;

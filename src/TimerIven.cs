@@ -10,8 +10,8 @@ public class TimerIven : MonoBehaviour {
 	private float i;
 	private bool switchOn = true;
 	
-	//active only at the beginning of the platform scene
-	void Awake()
+	//each time the object is shown
+	void OnEnable()
 	{
 		StartCoroutine("StartTheAnime");
 	}
@@ -38,8 +38,8 @@ public class TimerIven : MonoBehaviour {
 			yield return null;		
 		}
 		i = 0;
-		// The coroutine calls itself to loop and is started in Awake only, so it stops once the
-		// object is disabled.
+		// The coroutine calls itself to loop; disabling the object stops it and OnEnable starts it
+		// again.
 		StartCoroutine("StartTheAnime");
 	}
 }

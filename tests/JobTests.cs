@@ -42,7 +42,7 @@ public class JobTests
 			s.Do("TouchThePlayButton");
 			Assert.Equal("[ads] banner hidden", LastBannerLine(s));
 			Assert.True(s.manager.gui_fader.activeSelf);
-			Assert.True(s.Until(() => s.Vehicle.playerSpeed > 0f, 12f));
+			Assert.True(s.Until(() => s.Vehicle.playerSpeed > 0f, 0.5f));
 			float z = s.At.z;
 			s.Do("wait 1");
 			Assert.InRange(s.At.z - z, 7.5f, 8.5f);
@@ -125,13 +125,15 @@ public class JobTests
 	[Fact]
 	public void J6_Play_again_resets_the_world_and_runs_from_the_start_once()
 	{
-		using (Session s = new Session())
+		using (Session s = new Session("currentChar", 2, "has2", 1))
 		{
 			s.Play();
 			s.Crash();
 			s.Do("TouchShareBack", "TouchThePlayButton");
 			Assert.True(s.Until(() => s.Vehicle.playerSpeed > 0f, 3f));
 			Assert.InRange(s.At.z, 6f, 9f);
+			Assert.True(s.Until(() => !s.manager.gui_fader.activeSelf, 1.5f));
+			Assert.True(s.Private<AudioSource>("steamIndustrialSound").isPlaying);
 			Assert.Equal(1001f, s.Private<GameObject[]>("PoolOfObstacles2")[0].transform.position.x);
 			float z = s.At.z;
 			s.Do("TouchThePlayButton", "wait 1");
@@ -278,7 +280,9 @@ public class JobTests
 			Assert.True(s.Until(() => s.Pref("timer") == 1, 25f));
 			Text timer = s["GiftTimerImage"].GetComponent<Text>();
 			Assert.Equal("06 00", timer.text);
-			s.Do("wait 61");
+			s.Do("TouchShopBackButton", "TouchGiftButton", "wait 61");
+			Assert.Equal("05 59", timer.text);
+			s.Do("SpinTreasureWithMoney", "wait 14");
 			Assert.Equal("05 59", timer.text);
 			s.Do("pause", "resume");
 			Assert.Equal("05 58", timer.text);
@@ -430,6 +434,7 @@ public class JobTests
 			s.Play();
 			Transform train = s.Private<GameObject[]>("PoolOfMainTracks1")[0].transform;
 			Transform car = s.Private<GameObject[]>("PoolOfRoads1")[0].transform.Cast<Transform>().First();
+			s.Do("wait 2");
 			float trainZ = train.position.z, carX = car.position.x;
 			Assert.True(trainZ < 60f);
 			s.Do("wait 1");
@@ -442,7 +447,7 @@ public class JobTests
 	[Fact]
 	public void J20_Tutorial_hand_waiter_timer_text_and_jumper_animate()
 	{
-		using (Session s = new Session("hasFreeSpin", 0, "timer", 1, "hours", 5, "firstPlay", 0, "sysString", DateTime.Now.ToBinary().ToString()))
+		using (Session s = new Session("hasFreeSpin", 0, "timer", 1, "hours", 0, "minutes", 1, "firstPlay", 0, "sysString", DateTime.Now.ToBinary().ToString()))
 		{
 			Transform jumper = s["Jumper"].transform;
 			s.Do("tap");
@@ -456,6 +461,10 @@ public class JobTests
 			s.Do("TouchGiftButton");
 			Text timerText = s.manager.TimerIven.GetComponent<Text>();
 			bool shown = timerText.enabled;
+			Assert.True(s.Until(() => timerText.enabled != shown, 1f));
+			s.Do("wait 61", "SpinTreasure", "wait 14", "TouchShopBackButton", "TouchGiftButton");
+			Assert.True(s.manager.TimerIven.activeSelf);
+			shown = timerText.enabled;
 			Assert.True(s.Until(() => timerText.enabled != shown, 1f));
 			s.Do("TouchSpinnerBack");
 			s.Play();
