@@ -252,10 +252,11 @@ public static class Scene
 		if (go.name == "Char24") TieFighter(go);
 	}
 
-	// The TIE fighter above vehicle 24, with its lasers in three pairs.
+	// The TIE fighter's guns on vehicle 24, low enough that their lasers, in three pairs, meet the
+	// barriers and wagons ahead.
 	static void TieFighter(GameObject vehicle)
 	{
-		GameObject tie = Child(vehicle, "TieFighter", new Vector3(0f, 1f, 0f));
+		GameObject tie = Child(vehicle, "TieFighter", new Vector3(0f, -0.4f, 0f));
 		tie.tag = "tie";
 		TieFighter fighter = tie.AddComponent<TieFighter>();
 		GameObject[] lasers = new GameObject[6];

@@ -64,13 +64,25 @@ public static class GoogleBilling {
 		}
 	}
 
+	// UnlockCharNumber also turns the shop's buttons to Play, which is right only for the vehicle
+	// on screen: for any other, the buttons are put back as they were.
 	public static void RestoreAllPurchasesNOW()
 	{
+		GameManager manager = Manager();
+		GameObject[] buttons = {manager.ShopPlay, manager.BuyWithCoin, manager.BuyWithMoney, manager.BuyCoinsWithMoney};
 		for(int n = 2; n <= 30; n++)
 		{
 			if(Billing().inventory.IsOwned("char" + n))
 			{
-				Manager().UnlockCharNumber(n);
+				bool[] shown = System.Array.ConvertAll(buttons, button => button.activeSelf);
+				manager.UnlockCharNumber(n);
+				if(n != manager.GetCharacterNumberShop())
+				{
+					for(int k = 0; k < buttons.Length; k++)
+					{
+						buttons[k].SetActive(shown[k]);
+					}
+				}
 			}
 		}
 	}

@@ -12,6 +12,10 @@ public class PlayerController : MonoBehaviour {
 	public float laneSpeed = 10f;
 	public float jumpSpeed = 10f;
 	public float gravity = 25f;
+	// How far the main camera stays behind the vehicle along z: the start view that GameManager
+	// sets, z -7, for a vehicle starting at z 6. Only z follows, so lane changes and jumps turn
+	// the camera (FollowCurrentChar) without moving it.
+	public float cameraBehind = 13f;
 
 	// Lanes 0, 1 and 2 sit at x -1.2, 0 and 1.2, as in GameManager's map.
 	private float[] lanes = new float[] {-1.2f, 0f, 1.2f};
@@ -72,6 +76,8 @@ public class PlayerController : MonoBehaviour {
 			}
 		}
 		transform.position = position;
+		Transform view = Camera.main.transform;
+		view.position = new Vector3(view.position.x, view.position.y, position.z - cameraBehind);
 	}
 
 	//a swipe read as SwipeCamera3d reads it: beyond 110 degrees is left, within 80 degrees of 0 is right
@@ -156,6 +162,7 @@ public class PlayerController : MonoBehaviour {
 		}
 		else if(manager.GetDistance() > PlayerPrefs.GetInt("score", 0))
 		{
+			manager.ScreenShotTextScore.GetComponent<UnityEngine.UI.Text>().text = "" + manager.GetDistance();
 			manager.SetSharePanel();
 		}
 		else

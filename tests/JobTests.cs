@@ -114,6 +114,7 @@ public class JobTests
 			Assert.Equal("[ads] banner shown", LastBannerLine(s));
 			Assert.True(s.Shown("PanelShare"));
 			int distance = s.manager.GetDistance();
+			Assert.Contains("ScreenShotTextScore \"" + distance + "\"", s.Screen);
 			s.Do("TouchShareBack");
 			Assert.True(s.Shown("play_button") && s.Shown("MenuItem1") && s.Shown("MenuItem2") && !s.Shown("PanelShare"));
 			Assert.Equal(distance, s.Pref("score"));
@@ -167,6 +168,11 @@ public class JobTests
 			AssertOptionsChanged(s);
 			s.Do("TouchOptionsButton");
 			Assert.True(s.Shown("buttonShadow3[on]") && s.Shown("buttonCameraFollow[off]"));
+			s.Do("TouchBackButtonFromOptions");
+			s.Play();
+			s.Do("wait 1");
+			Assert.Equal(s.At.z - 13f, Camera.main.transform.position.z, 3);
+			Assert.Equal(new Vector3(53f, 340f, 0f).ToString(), Camera.main.transform.localRotation.eulerAngles.ToString());
 		}
 	}
 
@@ -243,9 +249,10 @@ public class JobTests
 			s.Do("TouchShopBuyWithMoneyButton");
 			Assert.Equal(1, s.Pref("has2"));
 			PlayerPrefs.SetInt("has2", 0);
-			s.Do("TouchRestoreButton");
+			s.Do("swipe left", "TouchRestoreButton");
 			Assert.Equal(1, s.Pref("has2"));
-			s.Do("swipe right", "swipe right", "TouchBuyCharButton", "wait 3");
+			Assert.True(s.Shown("BuyWithCoin") && !s.Shown("ShopPlay"));
+			s.Do("swipe right", "swipe right", "swipe right", "TouchBuyCharButton", "wait 3");
 			Assert.Equal(15500, s.Pref("coins"));
 		}
 	}
@@ -412,11 +419,15 @@ public class JobTests
 		{
 			s.Play();
 			s.manager.DisablePlayerController();
+			GameObject barrier = s.Ahead("PoolOfObstacles2", 20f, 0.5f);
 			TieFighter tie = GameObject.FindGameObjectWithTag("tie").GetComponent<TieFighter>();
 			Assert.True(s.Until(() => tie.laser1.transform.position.z > s.At.z, 25f));
 			Assert.Equal(tie.laser1.transform.position.z, tie.laser2.transform.position.z, 3);
 			Assert.Equal(-45f, tie.laser3.transform.position.x);
 			Assert.True(s.Until(() => tie.laser3.transform.position.z > s.At.z && tie.laser5.transform.position.z > s.At.z, 1.5f));
+			ParticleSystem spark = tie.laser1.GetComponent<laserTieFighter>().particle;
+			Assert.True(s.Until(() => spark.isPlaying, 2f));
+			Assert.Equal(barrier.transform.position.z, spark.transform.localPosition.z);
 		}
 	}
 
