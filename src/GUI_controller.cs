@@ -45,8 +45,9 @@ public class GUI_controller : MonoBehaviour {
 	IEnumerator PostFBScreenshot(){
 		GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>().SetSharePanelForScreenshot();
 		GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>().GameName.SetActive(true) ;
-		yield return new WaitForEndOfFrame ();
 		yield return new WaitForSeconds (1f);
+		// The screen can only be read once the frame is drawn.
+		yield return new WaitForEndOfFrame ();
 
 		int width = Screen.width;
 		int height = Screen.height;
@@ -212,8 +213,8 @@ public class GUI_controller : MonoBehaviour {
 		if(hasGift){
 			// The returned notification id is not used afterwards.
 			int notid = SA_Singleton<AndroidNotificationManager>.instance.ScheduleLocalNotification("Rail Riders","Don't forget to get your free Gift!",21300);
-			// The free spin is marked as used before the coroutine starts. SpinRoda reads
-			// HasFreeSpin again at its start.
+			// The spin is marked as coming from the gift button. The free spin itself is used up
+			// only once its prize is given, so SpinRoda still reads it at its start.
 			GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>().PressedTheGift(true);
 			StartCoroutine("SpinRoda");
 		}

@@ -100,8 +100,10 @@ public partial class GameManager : MonoBehaviour
 
 	void LateUpdate()
 	{
-		//RESET FOR DEBUGGING
+		//RESET FOR DEBUGGING, in the editor only: a player's build keeps its save
+#if UNITY_EDITOR
 		if(Input.GetKeyUp (KeyCode.A)) PlayerPrefs.DeleteAll();
+#endif
 		//UPDATE DISTANCE
 		totalDistance = ((int)currentCharacter.transform.position.z - 6)/2;
 		DisplayDistance.GetComponent<Text>().text = string.Empty + totalDistance;

@@ -18,12 +18,14 @@ public class GiftTimer : MonoBehaviour {
 	bool canStartTimer;
 
 	/// <summary>
-	/// Restarts the countdown at 6 h 0 min, which is 360 minutes.
+	/// Restarts the countdown at 6 h 0 min, which is 360 minutes. A count that is still waiting
+	/// out the minute after it reached zero is stopped first, so only one count runs.
 	/// </summary>
 	public void StartTheTimer(){
 		hours = 6;
 		minutes = 0;
 		PlayerPrefs.SetInt ("timer", 1);
+		StopCoroutine ("StartCountDown");
 		StartCoroutine ("StartCountDown");
 	}
 	void Awake () {

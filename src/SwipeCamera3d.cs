@@ -25,8 +25,8 @@ public class SwipeCamera3d : MonoBehaviour
 	//Subscribe to the events
 	void OnEnable()
 	{
-		// The handlers are never removed, so this guard keeps a disable and re-enable from adding
-		// them a second time and doubling every swipe.
+		// The handlers are removed only at destroy, so this guard keeps a disable and re-enable
+		// from adding them a second time and doubling every swipe.
 		if(!alreadyInitialized)
 		{
 			alreadyInitialized = true;
@@ -34,6 +34,14 @@ public class SwipeCamera3d : MonoBehaviour
 			EasyTouch.On_Swipe      += On_Swipe;
 			EasyTouch.On_SwipeEnd   += On_SwipeEnd;
 		}
+	}
+
+	//Unsubscribe from the events
+	void OnDestroy()
+	{
+		EasyTouch.On_SwipeStart -= On_SwipeStart;
+		EasyTouch.On_Swipe      -= On_Swipe;
+		EasyTouch.On_SwipeEnd   -= On_SwipeEnd;
 	}
 	
 	//event fired at the beginning of the swipe

@@ -99,7 +99,11 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		// Nothing is drawn here, so there are no pixels to copy.
-		public void ReadPixels(Rect source, int destX, int destY) { }
+		// Nothing is drawn here, so there are no pixels to copy. As in the engine, the screen can
+		// only be read once the frame is drawn.
+		public void ReadPixels(Rect source, int destX, int destY)
+		{
+			if (!Engine.inEndOfFrame) Debug.LogError("ReadPixels was called outside the end of a frame");
+		}
 	}
 }

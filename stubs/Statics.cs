@@ -119,14 +119,6 @@ namespace UnityEngine
 		public static int GetQualityLevel() { return level; }
 	}
 
-	public enum KeyCode { A }
-
-	public static class Input
-	{
-		// There is no keyboard here.
-		public static bool GetKeyUp(KeyCode key) { return false; }
-	}
-
 	public static class Application
 	{
 		public static void OpenURL(string url) { Engine.Log("[open url] " + url); }

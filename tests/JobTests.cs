@@ -308,6 +308,7 @@ public class JobTests
 			s.Crash();
 			s.Do("TouchShareButton", "wait 3");
 			Assert.Contains("best distance:" + s.manager.GetDistance() + " ", s.Log);
+			Assert.DoesNotContain("ReadPixels", s.Log);
 			Assert.True(s.Shown("play_button") && !s.Shown("PanelShare"));
 			Assert.Equal(1, s.Pref("hasShare"));
 			Assert.Equal("SHARE YOUR NEW BEST", s.manager.textShare.GetComponent<Text>().text);

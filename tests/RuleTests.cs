@@ -99,6 +99,10 @@ public class RuleTests
 			Assert.Equal("00 00", s["GiftTimerImage"].GetComponent<Text>().text);
 			Assert.Equal(1, s.Pref("hasFreeSpin"));
 			Assert.True(s.manager.GiftFreeImage.GetComponent<Image>().enabled);
+			s.Do("TouchGiftButton", "SpinTreasure");
+			Assert.True(s.Until(() => s.Pref("timer") == 1, 25f));
+			s.Do("wait 61");
+			Assert.Equal("05 59", s["GiftTimerImage"].GetComponent<Text>().text);
 		}
 	}
 
