@@ -729,11 +729,13 @@ public partial class GameManager : MonoBehaviour
 			GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>().coinShare.SetActive(false);		
 		}
 		LoadOptions();
-		CharacterNumberDisplay.GetComponent<Text>().text = ""+characterNumber+"/30";
 		// A missing save starts on vehicle 1. The shop browser also opens on the vehicle in use.
 		currentCharacterInUse = PlayerPrefs.GetInt("currentChar",1);
 		characterNumber = currentCharacterInUse;
+		CharacterNumberDisplay.GetComponent<Text>().text = ""+characterNumber+"/30";
 		EnableCurrentCharacter(currentCharacterInUse);
+		// Vehicle 1 is always marked as owned before the locked vehicles are looked up.
+		PlayerPrefs.SetInt("has1",1);
 		// Locked vehicles, numbered 1 to 30, are tinted black in the shop.
 		for (int i = 1; i <= 30; i++)
 		{
@@ -748,8 +750,6 @@ public partial class GameManager : MonoBehaviour
 		}
 		// A new save starts with 500 coins.
 		coinCount = PlayerPrefs.GetInt("coins",500);
-		// Vehicle 1 is always marked as owned after loading.
-		PlayerPrefs.SetInt("has1",1);
 		GameObject.FindGameObjectWithTag("bestscore").GetComponent<Text>().text = "BEST\n"+PlayerPrefs.GetInt("score",0);
 	}
 	public void SetPreChar21EffectTeletransport2(float x1)

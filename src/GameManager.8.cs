@@ -176,15 +176,18 @@ public partial class GameManager : MonoBehaviour {
 				i = 0.0f;
 				WhiteFader.SetActive (false);
 
-				// After a gift the free spin is used up and stored as 0, and the countdown image
-				// and timer take over from the free image.
-				pressTheGift = false;
-				FreeSpinChange (false);
-				PlayerPrefs.SetInt ("hasFreeSpin", 0);
-				GiftFreeImage.GetComponent<Image> ().enabled = false;
-				GiftTimerImage.GetComponent<Text> ().enabled = true;
-				TimerIven.SetActive (true);
-				GiftTimerImage.GetComponent<GiftTimer> ().StartTheTimer ();
+				// After a gift from the gift button the free spin is used up and stored as 0, and
+				// the countdown image and timer take over from the free image; a paid spin keeps it.
+				if( pressTheGift == true )
+				{
+						pressTheGift = false;
+						FreeSpinChange (false);
+						PlayerPrefs.SetInt ("hasFreeSpin", 0);
+						GiftFreeImage.GetComponent<Image> ().enabled = false;
+						GiftTimerImage.GetComponent<Text> ().enabled = true;
+						TimerIven.SetActive (true);
+						GiftTimerImage.GetComponent<GiftTimer> ().StartTheTimer ();
+				}
     		}
 
 		public void GetCoinsFromSelection(int amount) {

@@ -33,6 +33,8 @@ public class TieFighter : MonoBehaviour {
 	{
 		
 		StopCoroutine("StartShooting");
+		// A wait between pairs may have been cut off, so the next volley's waits start from 0.
+		i = 0;
 	}
 	
 	//this model is called at the beginning of the scene after a period of time and trigger shooting

@@ -48,8 +48,8 @@ public class Tutorial : MonoBehaviour {
 	//function that start the swipping backward movement
 	public void StartSwipperBackwards()
 	{
-		// StartSwapper is not stopped here, so while it runs both coroutines set the sprite and
-		// position.
+		// StartSwapper is stopped here too, as in StartSwipper.
+		StopCoroutine("StartSwapper");
 		StartCoroutine("CoStartSwipper");
 	}
 	//coroutine to create the swipping animation
