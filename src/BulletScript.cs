@@ -59,7 +59,7 @@ public class BulletScript : MonoBehaviour {
 
 		if(other.tag=="obstacle")
 		{
-				// Clearing canFly ends the MoveRectObject loop, which then parks the bullet.
+				// Clearing canFly ends the MoveBullet loop, which then parks the bullet.
 				canFly = false;
 
 				bulletImpactEffect.transform.localPosition = other.transform.position;
@@ -93,7 +93,7 @@ public class BulletScript : MonoBehaviour {
 
 			// Target is 50 units ahead in z, covered in 4 s, so about 12.5 units per second.
 			Vector3 newTarget = new Vector3(this.transform.localPosition.x,this.transform.localPosition.y,this.transform.localPosition.z+50.0f);
-			StartCoroutine(MoveRectObject(gameObject,this.transform.localPosition,newTarget,4.0f));
+			StartCoroutine(MoveBullet(gameObject,this.transform.localPosition,newTarget,4.0f));
 
 			yield return null;
 			
@@ -102,7 +102,7 @@ public class BulletScript : MonoBehaviour {
 			
 		
 
-	IEnumerator MoveRectObject(GameObject thisObject, Vector3 startPos, Vector3 endPos, float time)
+	IEnumerator MoveBullet(GameObject thisObject, Vector3 startPos, Vector3 endPos, float time)
 	{
 			double i= 0.0;
 			double rate = 1.0/time;
@@ -112,8 +112,7 @@ public class BulletScript : MonoBehaviour {
 			{         
 
 				i+= Time.deltaTime * rate;
-				Vector3 finalVEc = this.transform.TransformDirection(Vector3.Lerp(startPos, endPos, (float)i));
-				thisObject.rigidbody.position = finalVEc;
+				thisObject.rigidbody.position = this.transform.TransformDirection(Vector3.Lerp(startPos, endPos, (float)i));
 
 
 				yield return null;

@@ -11,14 +11,14 @@ public class Char5Smoke : MonoBehaviour {
 	void OnEnable()
 	{
 		
-	StartCoroutine("PussyColors");
+	StartCoroutine("CycleColors");
 	}
 
 	/// <summary>
 	/// Fades the start colour red, yellow, green, cyan, blue, magenta, back to red; each leg takes
 	/// about 0.5 s at rate 2, so one loop is about 3 s.
 	/// </summary>
-	IEnumerator PussyColors()
+	IEnumerator CycleColors()
 	{
 
 
@@ -93,6 +93,6 @@ public class Char5Smoke : MonoBehaviour {
 			yield return null;
 		}
 
-		StartCoroutine("PussyColors");
+		StartCoroutine("CycleColors");
 	}
 }

@@ -11,7 +11,7 @@ public partial class GameManager : MonoBehaviour {
 	/// <summary>
 	/// True for every even number, including zero and negative evens such as -4.
 	/// </summary>
-	bool PairNumber(int number){
+	bool IsEven(int number){
 
 		if(number % 2 == 0){
 
@@ -75,19 +75,19 @@ public partial class GameManager : MonoBehaviour {
 	int[,] MirrorMap(int[,] mapToBeMirrored){
 
 		int[,] newMap = new int[3,25];
-		int numberToBeMirrored = 2;
+		int mirroredLane = 2;
 
 		for(int j = 0; j < 25; j++){
 
 			for(int i = 0; i < 3; i++){
 
-				newMap[numberToBeMirrored,j] = mapToBeMirrored[i,j];
+				newMap[mirroredLane,j] = mapToBeMirrored[i,j];
 
-				numberToBeMirrored = numberToBeMirrored - 1;
+				mirroredLane = mirroredLane - 1;
 			}
 
 			// Restart from lane 2 for the next row, because the inner loop counted down to -1.
-			numberToBeMirrored = 2;
+			mirroredLane = 2;
 		}
 
 		return newMap;
@@ -102,17 +102,17 @@ public partial class GameManager : MonoBehaviour {
 	int[,] ReverseMap(int[,] mapToBeReversed){
 
 		int[,] newMap = new int[3,25];
-		int numberToBeMirrored = 24;
+		int reversedRow = 24;
 
 		for(int j = 0; j < 25; j++){
 
 			for(int i = 0; i < 3; i++){
 
-				newMap[i,numberToBeMirrored] = mapToBeReversed[i,j];
+				newMap[i,reversedRow] = mapToBeReversed[i,j];
 
 			}
 
-			numberToBeMirrored = numberToBeMirrored - 1;
+			reversedRow = reversedRow - 1;
 			
 		}
 
@@ -717,7 +717,7 @@ public partial class GameManager : MonoBehaviour {
 		
 		gui_fader.SetActive(false);
 		
-		SetMainMusicPlyaing(false);
+		SetMainMusicPlaying(false);
 	}
 	
 	
@@ -876,7 +876,7 @@ public partial class GameManager : MonoBehaviour {
 	/// <summary>
 	/// True for 0 as well as for 25, 50 and so on.
 	/// </summary>
-	bool Multiplo25(int number){
+	bool IsDivide25(int number){
 		
 		if(number % 25 == 0){
 			

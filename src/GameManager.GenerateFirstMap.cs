@@ -18,11 +18,10 @@ public partial class GameManager : MonoBehaviour
         // Places pooled objects along the rows, following MapGridForObstacles. 1 is an obstacle, 2
         // a wagon, 4 a road (read from lane 1 only) and 5 a train track. Each pool has its own
         // running index that starts at 0, so the pools are filled from the front on every call.
-        int counter = 0; //To control Pool of 1 champion
-        int counter2 = 0; //To control number wagon in a CFirst2Spawning
-        int counter3 = 0; //To control number wagon in a CFirst2Spawning
-        int counter5 = 0; //to control pool of train tracks;
-        counter = 0; //To control Pool of 1 champion
+        int obstacleCounter = 0;
+        int wagonCounter = 0;
+        int coalWagonCounter = 0;
+        int mainTrackCounter = 0;
         // Chosen lane for the next coin line, 0 to 2.
         int whereToPut = 0;
         // Chosen coin pattern: 1 for obstacles, 2 for passenger wagons, 3 for coal wagons.
@@ -37,7 +36,7 @@ public partial class GameManager : MonoBehaviour
         // Scenery alternates sides, starting on the left.
         bool forLeft = true;
         // Running index into PoolOfRoads1.
-        int counter4 = 0;
+        int roadCounter = 0;
         // Running index into the scenery pool in use, either cactus or trees.
         int treeCounter = 0;
 
@@ -46,9 +45,9 @@ public partial class GameManager : MonoBehaviour
         // 1, 2 map to x -1.2, 0, 1.2.
         for (int i = 0; i < 200; i++)
         {
-            if (Multiplo25(i))
+            if (IsDivide25(i))
             {
-                // When Multiplo25(i) holds, one lane and one coin pattern are chosen. Random.Range
+                // When IsDivide25(i) holds, one lane and one coin pattern are chosen. Random.Range
                 // with ints excludes the upper bound, so whereToPut is 0 to 2 and typeOfCoin is 1
                 // to 3. A picked lane stays armed until an object of the matching kind shows up in
                 // it. A later pick arms another lane without clearing earlier ones, and it
@@ -118,41 +117,41 @@ public partial class GameManager : MonoBehaviour
             // When isLowerAndroidPhone is true, no roads or traffic are placed at all.
             if (!isLowerAndroidPhone && MapGridForObstacles[1, i] == 4)
             {
-                PoolOfRoads1[counter4].transform.position = new Vector3(0f, 0f, i + 100 * (currentPosition - 1) - 1);
+                PoolOfRoads1[roadCounter].transform.position = new Vector3(0f, 0f, i + 100 * (currentPosition - 1) - 1);
                 // The road is activated before SetCarsRunning is called on it.
-                PoolOfRoads1[counter4].SetActive(true);
-                PoolOfRoads1[counter4].GetComponent<RoadControl>().SetCarsRunning();
-                counter4++;
+                PoolOfRoads1[roadCounter].SetActive(true);
+                PoolOfRoads1[roadCounter].GetComponent<RoadControl>().SetCarsRunning();
+                roadCounter++;
             }
 
             if (MapGridForObstacles[0, i] == 5)
             {
                 // A pooled track is stopped and activated again before it is moved, so it starts
-                // fresh at its new row. counter5 is shared by all three lanes, so tracks are taken
+                // fresh at its new row. mainTrackCounter is shared by all three lanes, so tracks are taken
                 // from one pool in the order lane 0, 1, 2 for each row.
-                PoolOfMainTracks1[counter5].GetComponent<MoveMainTrain>().StopCoroutineNow();
-                PoolOfMainTracks1[counter5].GetComponent<MoveMainTrain>().SetActivate();
-                PoolOfMainTracks1[counter5].transform.position = new Vector3(-1.2f, 1f, i + 100 * (currentPosition - 1) - 1);
-                EnableMeshCollidersOnObject(PoolOfMainTracks1[counter5]);
-                counter5++;
+                PoolOfMainTracks1[mainTrackCounter].GetComponent<MoveMainTrain>().StopCoroutineNow();
+                PoolOfMainTracks1[mainTrackCounter].GetComponent<MoveMainTrain>().SetActivate();
+                PoolOfMainTracks1[mainTrackCounter].transform.position = new Vector3(-1.2f, 1f, i + 100 * (currentPosition - 1) - 1);
+                EnableMeshCollidersOnObject(PoolOfMainTracks1[mainTrackCounter]);
+                mainTrackCounter++;
 
             }
             if (MapGridForObstacles[1, i] == 5)
             {
-                PoolOfMainTracks1[counter5].GetComponent<MoveMainTrain>().StopCoroutineNow();
-                PoolOfMainTracks1[counter5].GetComponent<MoveMainTrain>().SetActivate();
-                PoolOfMainTracks1[counter5].transform.position = new Vector3(0f, 1f, i + 100 * (currentPosition - 1) - 1);
-                EnableMeshCollidersOnObject(PoolOfMainTracks1[counter5]);
-                counter5++;
+                PoolOfMainTracks1[mainTrackCounter].GetComponent<MoveMainTrain>().StopCoroutineNow();
+                PoolOfMainTracks1[mainTrackCounter].GetComponent<MoveMainTrain>().SetActivate();
+                PoolOfMainTracks1[mainTrackCounter].transform.position = new Vector3(0f, 1f, i + 100 * (currentPosition - 1) - 1);
+                EnableMeshCollidersOnObject(PoolOfMainTracks1[mainTrackCounter]);
+                mainTrackCounter++;
 
             }
             if (MapGridForObstacles[2, i] == 5)
             {
-                PoolOfMainTracks1[counter5].GetComponent<MoveMainTrain>().StopCoroutineNow();
-                PoolOfMainTracks1[counter5].GetComponent<MoveMainTrain>().SetActivate();
-                PoolOfMainTracks1[counter5].transform.position = new Vector3(1.2f, 1f, i + 100 * (currentPosition - 1) - 1);
-                EnableMeshCollidersOnObject(PoolOfMainTracks1[counter5]);
-                counter5++;
+                PoolOfMainTracks1[mainTrackCounter].GetComponent<MoveMainTrain>().StopCoroutineNow();
+                PoolOfMainTracks1[mainTrackCounter].GetComponent<MoveMainTrain>().SetActivate();
+                PoolOfMainTracks1[mainTrackCounter].transform.position = new Vector3(1.2f, 1f, i + 100 * (currentPosition - 1) - 1);
+                EnableMeshCollidersOnObject(PoolOfMainTracks1[mainTrackCounter]);
+                mainTrackCounter++;
 
             }
 
@@ -188,9 +187,9 @@ public partial class GameManager : MonoBehaviour
                 }
                 // Obstacles sit at height 0.5 on the grid row itself. Their coins, when present,
                 // are placed first so the flag is cleared before the next row.
-                PoolOfObstacles1[counter].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f, 0.5f, i + 100 * (currentPosition - 1)));
-                EnableMeshCollidersOnObject(PoolOfObstacles1[counter]);
-                counter++; //Continue moving in the Array
+                PoolOfObstacles1[obstacleCounter].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f, 0.5f, i + 100 * (currentPosition - 1)));
+                EnableMeshCollidersOnObject(PoolOfObstacles1[obstacleCounter]);
+                obstacleCounter++; //Continue moving in the Array
 
             }
             if (MapGridForObstacles[1, i] == 1)
@@ -215,9 +214,9 @@ public partial class GameManager : MonoBehaviour
                     counterCoin++;
 
                 }
-                PoolOfObstacles1[counter].rigidbody.position = transform.TransformDirection(new Vector3(0f, 0.5f, i + 100 * (currentPosition - 1)));
-                EnableMeshCollidersOnObject(PoolOfObstacles1[counter]);
-                counter++; //Continue moving in the Array
+                PoolOfObstacles1[obstacleCounter].rigidbody.position = transform.TransformDirection(new Vector3(0f, 0.5f, i + 100 * (currentPosition - 1)));
+                EnableMeshCollidersOnObject(PoolOfObstacles1[obstacleCounter]);
+                obstacleCounter++; //Continue moving in the Array
 
             }
             if (MapGridForObstacles[2, i] == 1)
@@ -241,9 +240,9 @@ public partial class GameManager : MonoBehaviour
                     PoolOfCoins1[counterCoin].renderer.enabled = true;
                     counterCoin++;
                 }
-                PoolOfObstacles1[counter].rigidbody.position = transform.TransformDirection(new Vector3(1.2f, 0.5f, i + 100 * (currentPosition - 1)));
-                EnableMeshCollidersOnObject(PoolOfObstacles1[counter]);
-                counter++; //Continue moving in the Array
+                PoolOfObstacles1[obstacleCounter].rigidbody.position = transform.TransformDirection(new Vector3(1.2f, 0.5f, i + 100 * (currentPosition - 1)));
+                EnableMeshCollidersOnObject(PoolOfObstacles1[obstacleCounter]);
+                obstacleCounter++; //Continue moving in the Array
 
             }
             if (MapGridForObstacles[0, i] == 2)
@@ -280,11 +279,11 @@ public partial class GameManager : MonoBehaviour
                         PoolOfCoins1[counterCoin].renderer.enabled = true;
                         counterCoin++;
                     }
-                    // Passenger wagons use PoolOfWagons1 and counter2; coal wagons use
-                    // PoolOfWagonsCoal1 and counter3. Both sit at height 1.
-                    PoolOfWagons1[counter2].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f, 1f, i + 100 * (currentPosition - 1)));
-                    EnableMeshCollidersOnObject(PoolOfWagons1[counter2]);
-                    counter2++; //Continue moving in the Array
+                    // Passenger wagons use PoolOfWagons1 and wagonCounter; coal wagons use
+                    // PoolOfWagonsCoal1 and coalWagonCounter. Both sit at height 1.
+                    PoolOfWagons1[wagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f, 1f, i + 100 * (currentPosition - 1)));
+                    EnableMeshCollidersOnObject(PoolOfWagons1[wagonCounter]);
+                    wagonCounter++; //Continue moving in the Array
                 }
                 else
                 {
@@ -333,9 +332,9 @@ public partial class GameManager : MonoBehaviour
                     // after the checks for 1, so the rewritten cell is not picked up again in this
                     // pass.
                     MapGridForObstacles[0, i] = 3;
-                    PoolOfWagonsCoal1[counter3].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f, 1f, i + 100 * (currentPosition - 1)));
-                    EnableMeshCollidersOnObject(PoolOfWagonsCoal1[counter3]);
-                    counter3++; //Continue moving in the Array
+                    PoolOfWagonsCoal1[coalWagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f, 1f, i + 100 * (currentPosition - 1)));
+                    EnableMeshCollidersOnObject(PoolOfWagonsCoal1[coalWagonCounter]);
+                    coalWagonCounter++; //Continue moving in the Array
 
                 }
             }
@@ -369,9 +368,9 @@ public partial class GameManager : MonoBehaviour
                         PoolOfCoins1[counterCoin].renderer.enabled = true;
                         counterCoin++;
                     }
-                    PoolOfWagons1[counter2].rigidbody.position = transform.TransformDirection(new Vector3(0f, 1f, i + 100 * (currentPosition - 1)));
-                    EnableMeshCollidersOnObject(PoolOfWagons1[counter2]);
-                    counter2++; //Continue moving in the Array
+                    PoolOfWagons1[wagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(0f, 1f, i + 100 * (currentPosition - 1)));
+                    EnableMeshCollidersOnObject(PoolOfWagons1[wagonCounter]);
+                    wagonCounter++; //Continue moving in the Array
                 }
                 else
                 {
@@ -413,9 +412,9 @@ public partial class GameManager : MonoBehaviour
 
                     }
                     MapGridForObstacles[1, i] = 3;
-                    PoolOfWagonsCoal1[counter3].rigidbody.position = transform.TransformDirection(new Vector3(0f, 1f, i + 100 * (currentPosition - 1)));
-                    EnableMeshCollidersOnObject(PoolOfWagonsCoal1[counter3]);
-                    counter3++; //Continue moving in the Array
+                    PoolOfWagonsCoal1[coalWagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(0f, 1f, i + 100 * (currentPosition - 1)));
+                    EnableMeshCollidersOnObject(PoolOfWagonsCoal1[coalWagonCounter]);
+                    coalWagonCounter++; //Continue moving in the Array
 
                 }
 
@@ -450,9 +449,9 @@ public partial class GameManager : MonoBehaviour
                         PoolOfCoins1[counterCoin].renderer.enabled = true;
                         counterCoin++;
                     }
-                    PoolOfWagons1[counter2].rigidbody.position = transform.TransformDirection(new Vector3(1.2f, 1f, i + 100 * (currentPosition - 1)));
-                    EnableMeshCollidersOnObject(PoolOfWagons1[counter2]);
-                    counter2++; //Continue moving in the Array
+                    PoolOfWagons1[wagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(1.2f, 1f, i + 100 * (currentPosition - 1)));
+                    EnableMeshCollidersOnObject(PoolOfWagons1[wagonCounter]);
+                    wagonCounter++; //Continue moving in the Array
                 }
                 else
                 {
@@ -494,9 +493,9 @@ public partial class GameManager : MonoBehaviour
 
                     }
                     MapGridForObstacles[2, i] = 3;
-                    PoolOfWagonsCoal1[counter3].rigidbody.position = transform.TransformDirection(new Vector3(1.2f, 1f, i + 100 * (currentPosition - 1)));
-                    EnableMeshCollidersOnObject(PoolOfWagonsCoal1[counter3]);
-                    counter3++; //Continue moving in the Array
+                    PoolOfWagonsCoal1[coalWagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(1.2f, 1f, i + 100 * (currentPosition - 1)));
+                    EnableMeshCollidersOnObject(PoolOfWagonsCoal1[coalWagonCounter]);
+                    coalWagonCounter++; //Continue moving in the Array
 
                 }
             }

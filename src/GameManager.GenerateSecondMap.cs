@@ -13,14 +13,13 @@ public partial class GameManager : MonoBehaviour {
 	{
 		// Every pool index starts at 0 on each call and only grows. Each pool must hold at least
 		// as many entries as matching cells in the 200 rows, or the indexing throws.
-		int counter = 0;
-		int counter2 = 0;
-		int counter3 = 0;
+		int obstacleCounter = 0;
+		int wagonCounter = 0;
+		int coalWagonCounter = 0;
 		bool forLeft = true;
 		
 		
-		int counter5 = 0;
-		counter = 0;
+		int mainTrackCounter = 0;
 		
 		int whereToPut = 0;
 		int typeOfCoin = 0;
@@ -31,7 +30,7 @@ public partial class GameManager : MonoBehaviour {
 		
 		int counterCoin = 0;
 		
-		int counter4 = 0;
+		int roadCounter = 0;
 		
 		int treeCounter = 0;
 		
@@ -73,7 +72,7 @@ public partial class GameManager : MonoBehaviour {
 			// A lane flag, once raised, stays set until an obstacle in that lane matches the
 			// current typeOfCoin. typeOfCoin is redrawn at every such row, so a pending flag may
 			// be used with a pattern type drawn later. Several lane flags can be pending at once.
-			if (Multiplo25(i))
+			if (IsDivide25(i))
 			{
 				whereToPut = Random.Range(0,3);
 				// Range(1, 4) gives 1..3. 1 means three coins over a barrier, 2 means four coins
@@ -140,10 +139,10 @@ public partial class GameManager : MonoBehaviour {
 				{
 					// The road is placed before it is activated and before SetCarsRunning is
 					// called.
-					PoolOfRoads2[counter4].transform.position = new Vector3(0,0,i + 100*(currentPosition-1) - 1);
-					PoolOfRoads2[counter4].SetActive (true);
-					PoolOfRoads2[counter4].GetComponent<RoadControl>().SetCarsRunning ();
-					counter4++;
+					PoolOfRoads2[roadCounter].transform.position = new Vector3(0,0,i + 100*(currentPosition-1) - 1);
+					PoolOfRoads2[roadCounter].SetActive (true);
+					PoolOfRoads2[roadCounter].GetComponent<RoadControl>().SetCarsRunning ();
+					roadCounter++;
 				}
 			}
 			
@@ -152,27 +151,27 @@ public partial class GameManager : MonoBehaviour {
 			{
 				// Each lane holding 5 in a row takes the next pool entry, so one row can use up to
 				// three. The train is stopped and reactivated before it is moved.
-				PoolOfMainTracks2[counter5].GetComponent<MoveMainTrain>().StopCoroutineNow();
-				PoolOfMainTracks2[counter5].GetComponent<MoveMainTrain>().SetActivate();
-				PoolOfMainTracks2[counter5].transform.position = new Vector3(-1.2f,1,i + 100*(currentPosition-1) - 1);
-				EnableMeshCollidersOnObject(PoolOfMainTracks2[counter5]);
-				counter5++;
+				PoolOfMainTracks2[mainTrackCounter].GetComponent<MoveMainTrain>().StopCoroutineNow();
+				PoolOfMainTracks2[mainTrackCounter].GetComponent<MoveMainTrain>().SetActivate();
+				PoolOfMainTracks2[mainTrackCounter].transform.position = new Vector3(-1.2f,1,i + 100*(currentPosition-1) - 1);
+				EnableMeshCollidersOnObject(PoolOfMainTracks2[mainTrackCounter]);
+				mainTrackCounter++;
 			}
 			if (MapGridForObstacles[1,i] == 5)
 			{
-				PoolOfMainTracks2[counter5].GetComponent<MoveMainTrain>().StopCoroutineNow();
-				PoolOfMainTracks2[counter5].GetComponent<MoveMainTrain>().SetActivate();
-				PoolOfMainTracks2[counter5].transform.position = new Vector3(0,1,i + 100*(currentPosition-1) - 1);
-				EnableMeshCollidersOnObject(PoolOfMainTracks2[counter5]);
-				counter5++;
+				PoolOfMainTracks2[mainTrackCounter].GetComponent<MoveMainTrain>().StopCoroutineNow();
+				PoolOfMainTracks2[mainTrackCounter].GetComponent<MoveMainTrain>().SetActivate();
+				PoolOfMainTracks2[mainTrackCounter].transform.position = new Vector3(0,1,i + 100*(currentPosition-1) - 1);
+				EnableMeshCollidersOnObject(PoolOfMainTracks2[mainTrackCounter]);
+				mainTrackCounter++;
 			}
 			if (MapGridForObstacles[2,i] == 5)
 			{
-				PoolOfMainTracks2[counter5].GetComponent<MoveMainTrain>().StopCoroutineNow();
-				PoolOfMainTracks2[counter5].GetComponent<MoveMainTrain>().SetActivate();
-				PoolOfMainTracks2[counter5].transform.position = new Vector3(1.2f,1,i + 100*(currentPosition-1) - 1);
-				EnableMeshCollidersOnObject(PoolOfMainTracks2[counter5]);
-				counter5++;
+				PoolOfMainTracks2[mainTrackCounter].GetComponent<MoveMainTrain>().StopCoroutineNow();
+				PoolOfMainTracks2[mainTrackCounter].GetComponent<MoveMainTrain>().SetActivate();
+				PoolOfMainTracks2[mainTrackCounter].transform.position = new Vector3(1.2f,1,i + 100*(currentPosition-1) - 1);
+				EnableMeshCollidersOnObject(PoolOfMainTracks2[mainTrackCounter]);
+				mainTrackCounter++;
 			}
 			
 			if (MapGridForObstacles [0, i] == 1)		//FAZ AS COLISOES DE BARREIRA
@@ -210,9 +209,9 @@ public partial class GameManager : MonoBehaviour {
 				
 				// Barriers and wagons use the row z without the -1 offset, so they sit one unit
 				// further along than trees, roads, trains and the animal of the same row.
-				PoolOfObstacles2[counter].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f,0.5f,i + 100*(currentPosition-1)));
-				EnableMeshCollidersOnObject(PoolOfObstacles2[counter]);
-				counter++;
+				PoolOfObstacles2[obstacleCounter].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f,0.5f,i + 100*(currentPosition-1)));
+				EnableMeshCollidersOnObject(PoolOfObstacles2[obstacleCounter]);
+				obstacleCounter++;
 			}
 			if (MapGridForObstacles [1, i] == 1)
 			{	
@@ -238,9 +237,9 @@ public partial class GameManager : MonoBehaviour {
 					counterCoin++;
 				}
 				
-				PoolOfObstacles2[counter].rigidbody.position = transform.TransformDirection(new Vector3(0,0.5f,i + 100*(currentPosition-1)));
-				EnableMeshCollidersOnObject(PoolOfObstacles2[counter]);
-				counter++;
+				PoolOfObstacles2[obstacleCounter].rigidbody.position = transform.TransformDirection(new Vector3(0,0.5f,i + 100*(currentPosition-1)));
+				EnableMeshCollidersOnObject(PoolOfObstacles2[obstacleCounter]);
+				obstacleCounter++;
 			}
 			if (MapGridForObstacles [2, i] == 1)
 			{	
@@ -266,9 +265,9 @@ public partial class GameManager : MonoBehaviour {
 					counterCoin++;
 				}
 				
-				PoolOfObstacles2[counter].rigidbody.position = transform.TransformDirection(new Vector3(1.2f,0.5f,i+ 100*(currentPosition-1)));
-				EnableMeshCollidersOnObject(PoolOfObstacles2[counter]);
-				counter++;
+				PoolOfObstacles2[obstacleCounter].rigidbody.position = transform.TransformDirection(new Vector3(1.2f,0.5f,i+ 100*(currentPosition-1)));
+				EnableMeshCollidersOnObject(PoolOfObstacles2[obstacleCounter]);
+				obstacleCounter++;
 			}
 			
 			
@@ -310,9 +309,9 @@ public partial class GameManager : MonoBehaviour {
 						counterCoin++;
 					}
 					
-					PoolOfWagons2[counter2].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f,1,i + 100*(currentPosition-1)));
-					EnableMeshCollidersOnObject(PoolOfWagons2[counter2]);
-					counter2++;
+					PoolOfWagons2[wagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f,1,i + 100*(currentPosition-1)));
+					EnableMeshCollidersOnObject(PoolOfWagons2[wagonCounter]);
+					wagonCounter++;
 				}
 				else
 				{
@@ -362,9 +361,9 @@ public partial class GameManager : MonoBehaviour {
 					// wagons (3) apart from the other wagons (still 2). Later checks in this same
 					// row test only 1 and 2 per lane, so the new value is not re-read here.
 					MapGridForObstacles[0,i] = 3;
-					PoolOfWagonsCoal2[counter3].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f,1,i + 100*(currentPosition-1)));
-					EnableMeshCollidersOnObject(PoolOfWagonsCoal2[counter3]);
-					counter3++;
+					PoolOfWagonsCoal2[coalWagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f,1,i + 100*(currentPosition-1)));
+					EnableMeshCollidersOnObject(PoolOfWagonsCoal2[coalWagonCounter]);
+					coalWagonCounter++;
 				}
 				
 			}
@@ -401,9 +400,9 @@ public partial class GameManager : MonoBehaviour {
 						PoolOfCoins2[counterCoin].renderer.enabled = true;
 						counterCoin++;
 					}
-					PoolOfWagons2[counter2].rigidbody.position = transform.TransformDirection(new Vector3(0,1,i + 100*(currentPosition-1)));
-					EnableMeshCollidersOnObject(PoolOfWagons2[counter2]);
-					counter2++;
+					PoolOfWagons2[wagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(0,1,i + 100*(currentPosition-1)));
+					EnableMeshCollidersOnObject(PoolOfWagons2[wagonCounter]);
+					wagonCounter++;
 				}
 				else
 				{
@@ -448,9 +447,9 @@ public partial class GameManager : MonoBehaviour {
 					}
 					
 					MapGridForObstacles[1,i] = 3;
-					PoolOfWagonsCoal2[counter3].rigidbody.position = transform.TransformDirection(new Vector3(0,1,i + 100*(currentPosition-1)));
-					EnableMeshCollidersOnObject(PoolOfWagonsCoal2[counter3]);
-					counter3++;
+					PoolOfWagonsCoal2[coalWagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(0,1,i + 100*(currentPosition-1)));
+					EnableMeshCollidersOnObject(PoolOfWagonsCoal2[coalWagonCounter]);
+					coalWagonCounter++;
 				}
 			}
 			
@@ -486,9 +485,9 @@ public partial class GameManager : MonoBehaviour {
 						PoolOfCoins2[counterCoin].renderer.enabled = true;
 						counterCoin++;
 					}
-					PoolOfWagons2[counter2].rigidbody.position = transform.TransformDirection(new Vector3(1.2f,1,i + 100*(currentPosition-1)));
-					EnableMeshCollidersOnObject(PoolOfWagons2[counter2]);
-					counter2++;
+					PoolOfWagons2[wagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(1.2f,1,i + 100*(currentPosition-1)));
+					EnableMeshCollidersOnObject(PoolOfWagons2[wagonCounter]);
+					wagonCounter++;
 				}
 				else
 				{
@@ -533,9 +532,9 @@ public partial class GameManager : MonoBehaviour {
 					}
 					
 					MapGridForObstacles[2,i] = 3;
-					PoolOfWagonsCoal2[counter3].rigidbody.position = transform.TransformDirection(new Vector3(1.2f,1,i + 100*(currentPosition-1)));
-					EnableMeshCollidersOnObject(PoolOfWagonsCoal2[counter3]);
-					counter3++;
+					PoolOfWagonsCoal2[coalWagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(1.2f,1,i + 100*(currentPosition-1)));
+					EnableMeshCollidersOnObject(PoolOfWagonsCoal2[coalWagonCounter]);
+					coalWagonCounter++;
 				}
 			}
 			

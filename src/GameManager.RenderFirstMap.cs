@@ -14,16 +14,14 @@ public partial class GameManager : MonoBehaviour
 	{
 			// Waits one frame before the first row is built.
 			yield return null;
-			// counter indexes PoolOfObstacles1, counter2 PoolOfWagons1, counter3
-			// PoolOfWagonsCoal1, counter4 PoolOfRoads1 and counter5 PoolOfMainTracks1. Each one
-			// only grows, so each pool needs one entry per piece placed in this pass.
-			int counter = 0;
-			int counter2 = 0;
-			int counter3 = 0;
-			int counter4 = 0;
-			int counter5 = 0;
+			// Each pool's counter only grows, so each pool needs one entry per piece placed in this
+			// pass.
+			int obstacleCounter = 0;
+			int wagonCounter = 0;
+			int coalWagonCounter = 0;
+			int roadCounter = 0;
+			int mainTrackCounter = 0;
 			
-			counter = 0;
 			int treeCounter = 0;
 			
 			bool putOn1 = false;
@@ -44,10 +42,10 @@ public partial class GameManager : MonoBehaviour
 			// placed for that row.
 			for (int i = 50; i < 200; i++)
 			{
-				// A lane and a coin pattern are drawn only when Multiplo25(i) holds. A lane flag
+				// A lane and a coin pattern are drawn only when IsDivide25(i) holds. A lane flag
 				// stays set until an obstacle in that lane matches typeOfCoin, so several flags
 				// can be pending at once. A later draw overwrites typeOfCoin for all of them.
-				if(Multiplo25(i))
+				if(IsDivide25(i))
 				{
 					//Division Obstacles, Coins setting
 					whereToPut = Random.Range(0, 3);
@@ -108,42 +106,42 @@ public partial class GameManager : MonoBehaviour
 				if(!isLowerAndroidPhone && MapGridForObstacles[1,i] == 4)
 				{
 					// Roads are checked only in the middle lane and placed at x 0. On
-					// isLowerAndroidPhone they are skipped entirely and counter4 stays 0.
-					PoolOfRoads1[counter4].transform.position = new Vector3(0 , 0 , i);
-					PoolOfRoads1[counter4].SetActive(true);
-					PoolOfRoads1[counter4].GetComponent<RoadControl>().SetCarsRunning();
-					counter4 ++;
+					// isLowerAndroidPhone they are skipped entirely and roadCounter stays 0.
+					PoolOfRoads1[roadCounter].transform.position = new Vector3(0 , 0 , i);
+					PoolOfRoads1[roadCounter].SetActive(true);
+					PoolOfRoads1[roadCounter].GetComponent<RoadControl>().SetCarsRunning();
+					roadCounter ++;
 				}
 
 				//Left MainTrack
 				if( MapGridForObstacles[0,i] == 5)
 				{
-					// StopCoroutineNow comes before SetActivate and the move. counter5 is shared
+					// StopCoroutineNow comes before SetActivate and the move. mainTrackCounter is shared
 					// by all three lanes, so one row can use up to three entries of
 					// PoolOfMainTracks1.
-					PoolOfMainTracks1[counter5].GetComponent<MoveMainTrain>().StopCoroutineNow();
-					PoolOfMainTracks1[counter5].GetComponent<MoveMainTrain>().SetActivate();
-					PoolOfMainTracks1[counter5].transform.position = new Vector3(-1.2f , 1 , i);
-					EnableMeshCollidersOnObject(PoolOfMainTracks1[counter5]);
-					counter5 ++;
+					PoolOfMainTracks1[mainTrackCounter].GetComponent<MoveMainTrain>().StopCoroutineNow();
+					PoolOfMainTracks1[mainTrackCounter].GetComponent<MoveMainTrain>().SetActivate();
+					PoolOfMainTracks1[mainTrackCounter].transform.position = new Vector3(-1.2f , 1 , i);
+					EnableMeshCollidersOnObject(PoolOfMainTracks1[mainTrackCounter]);
+					mainTrackCounter ++;
 				}
 				//Middle MainTrack
 				if( MapGridForObstacles[1,i] == 5)
 				{
-					PoolOfMainTracks1[counter5].GetComponent<MoveMainTrain>().StopCoroutineNow();
-					PoolOfMainTracks1[counter5].GetComponent<MoveMainTrain>().SetActivate();
-					PoolOfMainTracks1[counter5].transform.position = new Vector3(0 , 1 , i);
-					EnableMeshCollidersOnObject(PoolOfMainTracks1[counter5]);
-					counter5 ++;
+					PoolOfMainTracks1[mainTrackCounter].GetComponent<MoveMainTrain>().StopCoroutineNow();
+					PoolOfMainTracks1[mainTrackCounter].GetComponent<MoveMainTrain>().SetActivate();
+					PoolOfMainTracks1[mainTrackCounter].transform.position = new Vector3(0 , 1 , i);
+					EnableMeshCollidersOnObject(PoolOfMainTracks1[mainTrackCounter]);
+					mainTrackCounter ++;
 				}
 				//Right MainTrack
 				if( MapGridForObstacles[2,i] == 5)
 				{
-					PoolOfMainTracks1[counter5].GetComponent<MoveMainTrain>().StopCoroutineNow();
-					PoolOfMainTracks1[counter5].GetComponent<MoveMainTrain>().SetActivate();
-					PoolOfMainTracks1[counter5].transform.position = new Vector3(1.2f , 1 , i);
-					EnableMeshCollidersOnObject(PoolOfMainTracks1[counter5]);
-					counter5 ++;
+					PoolOfMainTracks1[mainTrackCounter].GetComponent<MoveMainTrain>().StopCoroutineNow();
+					PoolOfMainTracks1[mainTrackCounter].GetComponent<MoveMainTrain>().SetActivate();
+					PoolOfMainTracks1[mainTrackCounter].transform.position = new Vector3(1.2f , 1 , i);
+					EnableMeshCollidersOnObject(PoolOfMainTracks1[mainTrackCounter]);
+					mainTrackCounter ++;
 				}
 
 
@@ -186,11 +184,11 @@ public partial class GameManager : MonoBehaviour
 						}
 					}
 
-					// counter is shared by the three lanes, so one row can take up to three
+					// obstacleCounter is shared by the three lanes, so one row can take up to three
 					// obstacles. Value-1 obstacles sit at y 0.5, below the wagons at y 1.
-					PoolOfObstacles1[counter].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f , 0.5f , i));
-					EnableMeshCollidersOnObject(PoolOfObstacles1[counter]);
-					counter ++;
+					PoolOfObstacles1[obstacleCounter].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f , 0.5f , i));
+					EnableMeshCollidersOnObject(PoolOfObstacles1[obstacleCounter]);
+					obstacleCounter ++;
 				}
 
 				//Second Track Wagons
@@ -223,9 +221,9 @@ public partial class GameManager : MonoBehaviour
 						}
 					}
 
-					PoolOfObstacles1[counter].rigidbody.position = transform.TransformDirection(new Vector3(0, 0.5f , i));
-					EnableMeshCollidersOnObject(PoolOfObstacles1[counter]);
-					counter ++;
+					PoolOfObstacles1[obstacleCounter].rigidbody.position = transform.TransformDirection(new Vector3(0, 0.5f , i));
+					EnableMeshCollidersOnObject(PoolOfObstacles1[obstacleCounter]);
+					obstacleCounter ++;
 				}
 				
 				//Third Track Wagons
@@ -258,9 +256,9 @@ public partial class GameManager : MonoBehaviour
 						}
 					}
 
-					PoolOfObstacles1[counter].rigidbody.position = transform.TransformDirection(new Vector3(1.2f ,0.5f , i));
-					EnableMeshCollidersOnObject(PoolOfObstacles1[counter]);
-					counter ++;
+					PoolOfObstacles1[obstacleCounter].rigidbody.position = transform.TransformDirection(new Vector3(1.2f ,0.5f , i));
+					EnableMeshCollidersOnObject(PoolOfObstacles1[obstacleCounter]);
+					obstacleCounter ++;
 				}
 
 
@@ -307,11 +305,11 @@ public partial class GameManager : MonoBehaviour
 							}
 						}
 
-						// The passenger wagon uses counter2. Coal wagons use counter3, so the two
+						// The passenger wagon uses wagonCounter. Coal wagons use coalWagonCounter, so the two
 						// kinds draw from separate pools.
-						PoolOfWagons1[counter2].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f , 1f , i));
-						EnableMeshCollidersOnObject(PoolOfWagons1[counter2]);
-						counter2 ++;
+						PoolOfWagons1[wagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f , 1f , i));
+						EnableMeshCollidersOnObject(PoolOfWagons1[wagonCounter]);
+						wagonCounter ++;
 					}
 					
 					else
@@ -367,9 +365,9 @@ public partial class GameManager : MonoBehaviour
 						// records which kind of wagon stands here. The coin row above reads no
 						// grid value, so this write can follow it.
 						MapGridForObstacles[0,i] = 3;
-						PoolOfWagonsCoal1[counter3].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f  , 1f , i ));
-						EnableMeshCollidersOnObject(PoolOfWagonsCoal1[counter3]);
-						counter3 ++;
+						PoolOfWagonsCoal1[coalWagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(-1.2f  , 1f , i ));
+						EnableMeshCollidersOnObject(PoolOfWagonsCoal1[coalWagonCounter]);
+						coalWagonCounter ++;
 					}
 				}
 				
@@ -412,9 +410,9 @@ public partial class GameManager : MonoBehaviour
 							}
 						}
 						
-						PoolOfWagons1[counter2].rigidbody.position = transform.TransformDirection(new Vector3(0   , 1f, i  ));
-						EnableMeshCollidersOnObject(PoolOfWagons1[counter2]);
-						counter2 ++;
+						PoolOfWagons1[wagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(0   , 1f, i  ));
+						EnableMeshCollidersOnObject(PoolOfWagons1[wagonCounter]);
+						wagonCounter ++;
 					}
 					
 					else
@@ -465,9 +463,9 @@ public partial class GameManager : MonoBehaviour
 						}
 
 						MapGridForObstacles[1,i] = 3;
-						PoolOfWagonsCoal1[counter3].rigidbody.position = transform.TransformDirection(new Vector3(0 , 1f, i  ));
-						EnableMeshCollidersOnObject(PoolOfWagonsCoal1[counter3]);
-						counter3 ++;
+						PoolOfWagonsCoal1[coalWagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(0 , 1f, i  ));
+						EnableMeshCollidersOnObject(PoolOfWagonsCoal1[coalWagonCounter]);
+						coalWagonCounter ++;
 					}
 				}
 				
@@ -510,9 +508,9 @@ public partial class GameManager : MonoBehaviour
 							}
 						}
 						
-						PoolOfWagons1[counter2].rigidbody.position = transform.TransformDirection(new Vector3(1.2f,1f,i  ));
-						EnableMeshCollidersOnObject(PoolOfWagons1[counter2]);
-						counter2 ++;
+						PoolOfWagons1[wagonCounter].rigidbody.position = transform.TransformDirection(new Vector3(1.2f,1f,i  ));
+						EnableMeshCollidersOnObject(PoolOfWagons1[wagonCounter]);
+						wagonCounter ++;
 					}
 					
 					else
@@ -563,9 +561,9 @@ public partial class GameManager : MonoBehaviour
 						}
 
 						MapGridForObstacles[2,i] = 3;
-						PoolOfWagonsCoal1[counter3].rigidbody.position = transform.TransformDirection(new Vector3( 1.2f , 1f , i ));
-						EnableMeshCollidersOnObject(PoolOfWagonsCoal1[counter3]);
-						counter3 ++;
+						PoolOfWagonsCoal1[coalWagonCounter].rigidbody.position = transform.TransformDirection(new Vector3( 1.2f , 1f , i ));
+						EnableMeshCollidersOnObject(PoolOfWagonsCoal1[coalWagonCounter]);
+						coalWagonCounter ++;
 					}
 				}
 				// The row's wait counts in locals, not in the fields i and rate that GameManager's

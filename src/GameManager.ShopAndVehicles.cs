@@ -400,9 +400,9 @@ public partial class GameManager : MonoBehaviour
 		// running.
 		StartCoroutine("StartToyTrainSound");	
 	}
-	void SetCameraToChar(Transform myTransfrom)
+	void SetCameraToChar(Transform myTransform)
 	{
-		Camera.main.GetComponent<FollowCurrentChar>().target = myTransfrom;
+		Camera.main.GetComponent<FollowCurrentChar>().target = myTransform;
 	}
 	
 	void EnableCurrentCharacter(int toEnable)

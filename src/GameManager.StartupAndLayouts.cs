@@ -93,7 +93,7 @@ public partial class GameManager : MonoBehaviour
 		return musicPlaying;
 	}
 
-	public void SetMainMusicPlyaing(bool playing)
+	public void SetMainMusicPlaying(bool playing)
 	{
 		musicPlaying = playing;
 	}

@@ -660,10 +660,10 @@ public partial class GameManager : MonoBehaviour {
 	public AudioSource GetSpinnerSound(){
 		return spinnerRollSound;
 	}
-	public AudioSource GetBLTjumpSound(){
+	public AudioSource GetBTLjumpSound(){
 		return BTLjumpSound;
 	}
-	public AudioSource GetBLTjump2Sound(){
+	public AudioSource GetBTLjump2Sound(){
 		return BTLjump2Sound;
 	}
 	public AudioSource GetTeleportSound(){

@@ -51,10 +51,10 @@ public class TieFighter : MonoBehaviour {
 			canFly3 = true;
 			GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>().GetTieFighterSound().Play();
 			//start shooting laser in different times to make the shooting more scattered
-			StartCoroutine(MoveRectObject1 ( laser1,
+			StartCoroutine(MoveLaser1 ( laser1,
 			                               new Vector3(transform.position.x - 0.14f,transform.position.y,transform.position.z+0.5f),
 			                               new Vector3(transform.position.x - 0.14f,transform.position.y,transform.position.z+50),3.5f));
-			StartCoroutine(MoveRectObject1 ( laser2,
+			StartCoroutine(MoveLaser1 ( laser2,
 			                               new Vector3(transform.position.x + 0.14f,transform.position.y,transform.position.z+0.5f),
 			                               new Vector3(transform.position.x + 0.14f,transform.position.y,transform.position.z+50),3.5f));
 			rate = 2.5f;
@@ -67,10 +67,10 @@ public class TieFighter : MonoBehaviour {
 				
 			}
 			i = 0;
-			StartCoroutine(MoveRectObject2 ( laser3,
+			StartCoroutine(MoveLaser2 ( laser3,
 			                                new Vector3(transform.position.x - 0.14f,transform.position.y,transform.position.z+0.5f),
 			                                new Vector3(transform.position.x - 0.14f,transform.position.y,transform.position.z+50),3.5f));
-			StartCoroutine(MoveRectObject2 ( laser4,
+			StartCoroutine(MoveLaser2 ( laser4,
 			                                new Vector3(transform.position.x + 0.14f,transform.position.y,transform.position.z+0.5f),
 			                                new Vector3(transform.position.x + 0.14f,transform.position.y,transform.position.z+50),3.5f));
 			rate = 2.5f;
@@ -81,10 +81,10 @@ public class TieFighter : MonoBehaviour {
 				
 			}
 			i = 0;
-			StartCoroutine(MoveRectObject3 ( laser5,
+			StartCoroutine(MoveLaser3 ( laser5,
 			                                new Vector3(transform.position.x - 0.14f,transform.position.y,transform.position.z+0.5f),
 			                                new Vector3(transform.position.x - 0.14f,transform.position.y,transform.position.z+50),3.5f));
-			StartCoroutine(MoveRectObject3 ( laser6,
+			StartCoroutine(MoveLaser3 ( laser6,
 			                                new Vector3(transform.position.x + 0.14f,transform.position.y,transform.position.z+0.5f),
 			                                new Vector3(transform.position.x + 0.14f,transform.position.y,transform.position.z+50),3.5f));
 
@@ -96,7 +96,7 @@ public class TieFighter : MonoBehaviour {
 	}
 
 	//move the laser to the car from the tie fighter 
-	IEnumerator MoveRectObject1( GameObject thisObject,  Vector3 startPos,  Vector3 endPos, float time) 
+	IEnumerator MoveLaser1( GameObject thisObject,  Vector3 startPos,  Vector3 endPos, float time) 
 	{ 
 		double i = 0.0;
 		// Progress goes from 0 to 1 over the given time; with 3.5 s the laser covers its 49.5-unit
@@ -108,8 +108,7 @@ public class TieFighter : MonoBehaviour {
 			i += Time.deltaTime * rate;
 			// The local offsets are only turned into world space by rotation, not moved by
 			// position, so the path stays correct only while this object sits at a matching spot.
-			Vector3 finalVEc = transform.TransformDirection(Vector3.Lerp(startPos, endPos, (float)i));
-			thisObject.rigidbody.position = finalVEc;
+			thisObject.rigidbody.position = transform.TransformDirection(Vector3.Lerp(startPos, endPos, (float)i));
 			yield return null;
 		}
 		// The laser is parked at a fixed point off to the side so it can be used again in the next
@@ -117,29 +116,27 @@ public class TieFighter : MonoBehaviour {
 		thisObject.rigidbody.position = transform.TransformDirection(new Vector3(-45, 1,0));   
 	}
 	//move the laser to the car from the tie fighter 
-	IEnumerator MoveRectObject2( GameObject thisObject,  Vector3 startPos,  Vector3 endPos, float time) 
+	IEnumerator MoveLaser2( GameObject thisObject,  Vector3 startPos,  Vector3 endPos, float time) 
 	{ 
 		double i = 0.0;
 		double rate = 1.0/(double)time;
 		while (i < 1f && canFly2)
 		{
 			i += Time.deltaTime * rate;
-			Vector3 finalVEc = transform.TransformDirection(Vector3.Lerp(startPos, endPos, (float)i));
-			thisObject.rigidbody.position = finalVEc;
+			thisObject.rigidbody.position = transform.TransformDirection(Vector3.Lerp(startPos, endPos, (float)i));
 			yield return null;	
 		}
 		thisObject.rigidbody.position = transform.TransformDirection(new Vector3(-45, 1,0));   
 	}
 	//move the laser to the car from the tie fighter 
-	IEnumerator MoveRectObject3( GameObject thisObject,  Vector3 startPos,  Vector3 endPos, float time) 
+	IEnumerator MoveLaser3( GameObject thisObject,  Vector3 startPos,  Vector3 endPos, float time) 
 	{ 
 		double i = 0.0;
 		double rate = 1.0/(double)time;
 		while (i < 1f && canFly3)
 		{
 			i += Time.deltaTime * rate;
-			Vector3 finalVEc = transform.TransformDirection(Vector3.Lerp(startPos, endPos, (float)i));
-			thisObject.rigidbody.position = finalVEc;
+			thisObject.rigidbody.position = transform.TransformDirection(Vector3.Lerp(startPos, endPos, (float)i));
 			yield return null;	
 		}
 		thisObject.rigidbody.position = transform.TransformDirection(new Vector3(-45, 1,0));   

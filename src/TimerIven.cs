@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-//this class make turn on and off teim fighter's text on the countdown
+//this class turns the text beside the gift countdown on and off
 public class TimerIven : MonoBehaviour {
 
 	/// <summary>
@@ -16,7 +16,7 @@ public class TimerIven : MonoBehaviour {
 		StartCoroutine("StartTheAnime");
 	}
 
-	//make teim figher's text disappeared and appear every time it's called 
+	//make the text disappear and appear every time it's called 
 	IEnumerator StartTheAnime()
 	{
 		//depending on a switch we enable and disable the text

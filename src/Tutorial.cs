@@ -41,19 +41,17 @@ public class Tutorial : MonoBehaviour {
 		// StartSwapper is stopped first so its sprite switching and its final deactivation cannot
 		// cut into the swipe hint.
 		StopCoroutine("StartSwapper");
-		// StartSwipper runs the backwards coroutine and StartSwipperBackwards the forward one; the
-		// names are crossed, so check before swapping calls.
-		StartCoroutine("CoStartSwipperBackwards");
+		StartCoroutine("CoStartSwipper");
 	}
 	//function that start the swipping backward movement
 	public void StartSwipperBackwards()
 	{
 		// StartSwapper is stopped here too, as in StartSwipper.
 		StopCoroutine("StartSwapper");
-		StartCoroutine("CoStartSwipper");
+		StartCoroutine("CoStartSwipperBackwards");
 	}
 	//coroutine to create the swipping animation
-	IEnumerator CoStartSwipper()
+	IEnumerator CoStartSwipperBackwards()
 	{
 		GetComponent<UnityEngine.UI.Image>().sprite = sprites[1];
 		// This start point is replaced on the next frame, when MoveObject begins its Lerp from y
@@ -72,7 +70,7 @@ public class Tutorial : MonoBehaviour {
 	}
 
 	//coroutine to create the swipping animation
-	IEnumerator CoStartSwipperBackwards()
+	IEnumerator CoStartSwipper()
 	{
 		GetComponent<UnityEngine.UI.Image>().sprite = sprites[1];
 		gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector2(0,-30);
