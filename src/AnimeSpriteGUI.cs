@@ -38,8 +38,6 @@ public class AnimeSpriteGUI : MonoBehaviour {
 			yield return null;
 		}
 
-		i= 0.0;
-
 		StartCoroutine("AnimateMe");
 
 	}

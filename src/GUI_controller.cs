@@ -211,8 +211,7 @@ public class GUI_controller : MonoBehaviour {
 		GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>().GetSelectSound().Play();
 		bool hasGift = GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>().HasFreeSpin();
 		if(hasGift){
-			// The returned notification id is not used afterwards.
-			int notid = SA_Singleton<AndroidNotificationManager>.instance.ScheduleLocalNotification("Rail Riders","Don't forget to get your free Gift!",21300);
+			SA_Singleton<AndroidNotificationManager>.instance.ScheduleLocalNotification("Rail Riders","Don't forget to get your free Gift!",21300);
 			// The spin is marked as coming from the gift button. The free spin itself is used up
 			// only once its prize is given, so SpinRoda still reads it at its start.
 			GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>().PressedTheGift(true);
@@ -258,7 +257,6 @@ public class GUI_controller : MonoBehaviour {
 			count += Time.deltaTime * rate;
 			yield return null;
 		}
-		count = 0;
 
 		CheckForTreasure();
 		yield return null;
@@ -412,14 +410,13 @@ public class GUI_controller : MonoBehaviour {
 		double count = 0;
 		// A rate of 1 makes the loop last one second. It follows the same pattern as the 8 second
 		// spin wait.
-		float rate = 1.0f / 1.0f;
+		float rate = 1.0f;
 		
 		while  (count < 1.0)
 		{
 			count += Time.deltaTime * rate;
 			yield return null;
 		}
-		count = 0;
 		GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>().FreeCoinsFromSocial();
 	}
 

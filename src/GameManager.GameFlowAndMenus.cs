@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using System.Xml.Serialization;
 
 public partial class GameManager : MonoBehaviour {
 
@@ -343,7 +342,7 @@ public partial class GameManager : MonoBehaviour {
 
 	public void SetLoseMenuItem3(){
 
-		if((PlayerPrefs.GetInt("youtube", 0) == 1) &&  (PlayerPrefs.GetInt("youtube", 0) == 1) && (PlayerPrefs.GetInt("youtube", 0) == 1)){
+		if(PlayerPrefs.GetInt("youtube", 0) == 1){
 			
 			StartCoroutine(MoveObject(MenuItem3.GetComponent<RectTransform>(), new Vector2(-400f, -30f), new Vector2(0f, -30f), 0.2f));
 			
@@ -456,7 +455,7 @@ public partial class GameManager : MonoBehaviour {
 
 	public void SetLoseMenuItem3Out(){
 		
-		if((PlayerPrefs.GetInt("youtube", 0) == 1) &&  (PlayerPrefs.GetInt("youtube", 0) == 1) && (PlayerPrefs.GetInt("youtube", 0) == 1)){
+		if(PlayerPrefs.GetInt("youtube", 0) == 1){
 			
 			StartCoroutine(MoveObject(MenuItem3.GetComponent<RectTransform>(), new Vector2(0f, -30f), new Vector2(-400f, -30f), 0.2f));
 			
@@ -472,7 +471,7 @@ public partial class GameManager : MonoBehaviour {
 	public void SetLoseMenuItem4Out(){
 		
 
-		if((PlayerPrefs.GetInt("youtube", 0) == 1) &&  (PlayerPrefs.GetInt("youtube", 0) == 1) && (PlayerPrefs.GetInt("youtube", 0) == 1)){
+		if(PlayerPrefs.GetInt("youtube", 0) == 1){
 			
 			
 			

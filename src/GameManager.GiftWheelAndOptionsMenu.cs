@@ -250,16 +250,16 @@ public partial class GameManager : MonoBehaviour {
 				winsmallCoin10.SetActive (true);
 				// Int Random.Range excludes the maximum; coins 1 to 3 fall on the left, 4 to 7 in
 				// the middle, and 8 to 10 on the right.
-				winsmallCoin1.GetComponent<RectTransform> ().localPosition = new Vector2 ((float)UnityEngine.Random.Range (-150, -85), (float)UnityEngine.Random.Range (-180, -65));
-				winsmallCoin2.GetComponent<RectTransform> ().localPosition = new Vector2 ((float)UnityEngine.Random.Range (-150, -85), (float)UnityEngine.Random.Range (-180, -65));
-				winsmallCoin3.GetComponent<RectTransform> ().localPosition = new Vector2 ((float)UnityEngine.Random.Range (-150, -85), (float)UnityEngine.Random.Range (-180, -65));
-				winsmallCoin4.GetComponent<RectTransform> ().localPosition = new Vector2 ((float)UnityEngine.Random.Range (-60, 60), (float)UnityEngine.Random.Range (-90, -70));
-				winsmallCoin5.GetComponent<RectTransform> ().localPosition = new Vector2 ((float)UnityEngine.Random.Range (-60, 60), (float)UnityEngine.Random.Range (-90, -70));
-				winsmallCoin6.GetComponent<RectTransform> ().localPosition = new Vector2 ((float)UnityEngine.Random.Range (-60, 60), (float)UnityEngine.Random.Range (-165, -145));
-				winsmallCoin7.GetComponent<RectTransform> ().localPosition = new Vector2 ((float)UnityEngine.Random.Range (-60, 60), (float)UnityEngine.Random.Range (-165, -145));
-				winsmallCoin8.GetComponent<RectTransform> ().localPosition = new Vector2 ((float)UnityEngine.Random.Range (85, 150), (float)UnityEngine.Random.Range (-180, -65));
-				winsmallCoin9.GetComponent<RectTransform> ().localPosition = new Vector2 ((float)UnityEngine.Random.Range (85, 150), (float)UnityEngine.Random.Range (-180, -65));
-				winsmallCoin10.GetComponent<RectTransform> ().localPosition = new Vector2 ((float)UnityEngine.Random.Range (85, 150), (float)UnityEngine.Random.Range (-180, -65));
+				winsmallCoin1.GetComponent<RectTransform> ().localPosition = new Vector2 (UnityEngine.Random.Range (-150, -85), UnityEngine.Random.Range (-180, -65));
+				winsmallCoin2.GetComponent<RectTransform> ().localPosition = new Vector2 (UnityEngine.Random.Range (-150, -85), UnityEngine.Random.Range (-180, -65));
+				winsmallCoin3.GetComponent<RectTransform> ().localPosition = new Vector2 (UnityEngine.Random.Range (-150, -85), UnityEngine.Random.Range (-180, -65));
+				winsmallCoin4.GetComponent<RectTransform> ().localPosition = new Vector2 (UnityEngine.Random.Range (-60, 60), UnityEngine.Random.Range (-90, -70));
+				winsmallCoin5.GetComponent<RectTransform> ().localPosition = new Vector2 (UnityEngine.Random.Range (-60, 60), UnityEngine.Random.Range (-90, -70));
+				winsmallCoin6.GetComponent<RectTransform> ().localPosition = new Vector2 (UnityEngine.Random.Range (-60, 60), UnityEngine.Random.Range (-165, -145));
+				winsmallCoin7.GetComponent<RectTransform> ().localPosition = new Vector2 (UnityEngine.Random.Range (-60, 60), UnityEngine.Random.Range (-165, -145));
+				winsmallCoin8.GetComponent<RectTransform> ().localPosition = new Vector2 (UnityEngine.Random.Range (85, 150), UnityEngine.Random.Range (-180, -65));
+				winsmallCoin9.GetComponent<RectTransform> ().localPosition = new Vector2 (UnityEngine.Random.Range (85, 150), UnityEngine.Random.Range (-180, -65));
+				winsmallCoin10.GetComponent<RectTransform> ().localPosition = new Vector2 (UnityEngine.Random.Range (85, 150), UnityEngine.Random.Range (-180, -65));
 
 				// Each small coin is set to 0.3 first so that ScaleFrom 0.01 grows it to 0.3
 				// rather than to a leftover scale.

@@ -1,10 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Advertisements;
-using UnityEngine.SocialPlatforms.GameCenter;
-using UnityEngine.SocialPlatforms;
-using UnityEngine.SocialPlatforms.Impl;
-using System.Xml.Serialization;
 //IAP INTEGRATION  
 public partial class GameManager : MonoBehaviour
 {

@@ -725,8 +725,8 @@ public partial class GameManager : MonoBehaviour
 	{
 		if(PlayerPrefs.GetInt("hasShare",0)==1)
 		{
-			GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>().textShare.GetComponent<Text>().text = "SHARE YOUR NEW BEST";
-			GameObject.FindGameObjectWithTag("manager").GetComponent<GameManager>().coinShare.SetActive(false);		
+			textShare.GetComponent<Text>().text = "SHARE YOUR NEW BEST";
+			coinShare.SetActive(false);		
 		}
 		LoadOptions();
 		// A missing save starts on vehicle 1. The shop browser also opens on the vehicle in use.

@@ -477,7 +477,7 @@ public partial class GameManager : MonoBehaviour {
 		// Each call adds another AudioSource component to this object, so every clip gets its own
 		// source and several sounds can play at once. Callers keep the returned reference to tell
 		// the sources apart.
-		AudioSource newAudio = (AudioSource) gameObject.AddComponent("AudioSource");
+		AudioSource newAudio = gameObject.AddComponent<AudioSource>();
 		newAudio.clip = clip;
 		newAudio.loop = loop;
 		newAudio.playOnAwake = playAwake;

@@ -37,7 +37,7 @@ public class GiftTimer : MonoBehaviour {
 		// On the very first run there is no saved time, so the current time is used and elapsed
 		// time comes out as zero.
 		if (PlayerPrefs.GetInt ("firstPlay", 1) == 1) {
-			temp = Convert.ToInt64 (DateTime.Now.ToBinary ().ToString ());
+			temp = DateTime.Now.ToBinary ();
 			PlayerPrefs.SetInt ("firstPlay", 0);
 		} else {
 			temp = Convert.ToInt64 (PlayerPrefs.GetString ("sysString"));
@@ -112,7 +112,6 @@ public class GiftTimer : MonoBehaviour {
 				percent += Time.deltaTime * rate;
 				yield return null;
 			}
-			percent = 0;
 			StartCoroutine ("StartCountDown");
 		}
       
@@ -131,7 +130,7 @@ public class GiftTimer : MonoBehaviour {
 			long temp = 0;
 			
 			if (PlayerPrefs.GetInt ("firstPlay", 1) == 1) {
-				temp = Convert.ToInt64 (DateTime.Now.ToBinary ().ToString ());
+				temp = DateTime.Now.ToBinary ();
 				PlayerPrefs.SetInt ("firstPlay", 0);
 			} else {
 				temp = Convert.ToInt64 (PlayerPrefs.GetString ("sysString"));

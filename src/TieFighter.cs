@@ -101,7 +101,7 @@ public class TieFighter : MonoBehaviour {
 		double i = 0.0;
 		// Progress goes from 0 to 1 over the given time; with 3.5 s the laser covers its 49.5-unit
 		// path at about 14 units per second.
-		double rate = 1.0/(double)time;
+		double rate = 1.0/time;
 		// The loop ends early when a laser of this pair hits something and clears canFly1.
 		while (i < 1f && canFly1)
 		{
@@ -119,7 +119,7 @@ public class TieFighter : MonoBehaviour {
 	IEnumerator MoveLaser2( GameObject thisObject,  Vector3 startPos,  Vector3 endPos, float time) 
 	{ 
 		double i = 0.0;
-		double rate = 1.0/(double)time;
+		double rate = 1.0/time;
 		while (i < 1f && canFly2)
 		{
 			i += Time.deltaTime * rate;
@@ -132,7 +132,7 @@ public class TieFighter : MonoBehaviour {
 	IEnumerator MoveLaser3( GameObject thisObject,  Vector3 startPos,  Vector3 endPos, float time) 
 	{ 
 		double i = 0.0;
-		double rate = 1.0/(double)time;
+		double rate = 1.0/time;
 		while (i < 1f && canFly3)
 		{
 			i += Time.deltaTime * rate;

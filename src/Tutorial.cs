@@ -279,7 +279,7 @@ public class Tutorial : MonoBehaviour {
 	IEnumerator MoveObject( RectTransform thisTransform,  Vector2 startPos,  Vector2 endPos, float time) 
 	{
 		double i = 0.0;
-		double rate = 1.0/(double)time;
+		double rate = 1.0/time;
 		while (i < 1f)
 		{
 			i += Time.deltaTime * rate;

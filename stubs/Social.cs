@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's Social API and the sign-in and leaderboard service behind it:
 // the local user's sign-in answers yes, each board keeps its best reported score, and showing the
-// boards prints them. Also the namespaces that the scripts import (UnityEngine.SocialPlatforms and
-// its GameCenter and Impl parts, UnityEngine.Advertisements), of which they use nothing else.
+// boards prints them.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -60,14 +59,4 @@ namespace UnityEngine.SocialPlatforms.Impl
 			callback(true);
 		}
 	}
-}
-
-namespace UnityEngine.SocialPlatforms.GameCenter
-{
-	static class Imported { }
-}
-
-namespace UnityEngine.Advertisements
-{
-	static class Imported { }
 }
