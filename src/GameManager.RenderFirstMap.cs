@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public partial class GameManager : MonoBehaviour
 { 
-	#region MapGeneragion & Render
+	#region Map generation & render
 	/// <summary>
 	/// Renders the first map.
 	/// enumerator that process the Map generation.
@@ -262,7 +262,7 @@ public partial class GameManager : MonoBehaviour
 				}
 
 
-				//First Track Passangers
+				//First Track Passengers
 				if(MapGridForObstacles[0,i] == 2)
 				{
 					// passOrCoal is 0 or 1, drawn afresh for each lane and row. It gives an even
@@ -371,7 +371,7 @@ public partial class GameManager : MonoBehaviour
 					}
 				}
 				
-				//Second Track Passangers
+				//Second Track Passengers
 				if(MapGridForObstacles[1,i] == 2)
 				{
 					int passOrCoal = Random.Range(0,2);
@@ -469,7 +469,7 @@ public partial class GameManager : MonoBehaviour
 					}
 				}
 				
-				//Third Track Passangers
+				//Third Track Passengers
 				if(MapGridForObstacles[2,i] == 2)
 				{
 					int passOrCoal = Random.Range(0,2);

@@ -285,10 +285,10 @@ public partial class GameManager : MonoBehaviour
 	}
 	public void SetBuyWithCoin()
 	{
-		// Every vehicle costs a flat 1500 coins here, whatever its number. The balance is checked
-		// before deducting because SetCorrentMoneyAfter does no check of its own.
-		if (coinCount >= 1500) {
-			SetCorrentMoneyAfter (1500);
+		// Every vehicle costs a flat priceChar coins here, whatever its number. The balance is
+		// checked before deducting because SetCorrentMoneyAfter does no check of its own.
+		if (coinCount >= priceChar) {
+			SetCorrentMoneyAfter (priceChar);
 			AllowCharacterBuy ();
 		} else {
 			StartCoroutine ("NoMoneyAction");

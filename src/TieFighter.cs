@@ -37,7 +37,7 @@ public class TieFighter : MonoBehaviour {
 		i = 0;
 	}
 	
-	//this model is called at the beginning of the scene after a period of time and trigger shooting
+	//this coroutine waits a random time, fires three pairs of lasers, then starts itself again
 	IEnumerator StartShooting()
 	{
 		//random time the tie fighter shoot for the first time
